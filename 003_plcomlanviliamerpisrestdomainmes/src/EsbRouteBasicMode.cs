@@ -1,0 +1,26 @@
+using Newtonsoft.Json;
+using System;
+using System.Runtime.Serialization;
+using System.Data.Linq.Mapping;
+using System.Data.Linq;
+
+namespace pl.com.lanvilia.merp.@is.rest.domain.message {
+    public class EsbRouteBasicMode {
+        private Object _entityType;
+        private Object _payload;
+
+        [DataMember(Name = "entityType")]
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public Object entityType {
+            get { return this._entityType; }
+            set { this._entityType = value; }
+        }
+
+        [DataMember(Name = "payload")]
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public Object payload {
+            get { return this._payload; }
+            set { this._payload = value; }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace pl.com.lanvilia.merp.ui.view.payments
+{
+    /// <summary>
+    /// Interaction logic for cenysprzedazy.xaml
+    /// </summary>
+    public partial class CenySprzedazy : Window
+    {
+        #region Public Constructors
+        public CenySprzedazy()
+        {
+            InitializeComponent();
+        }
+        #endregion Public Constructors
+    }
+}
