@@ -1,8 +1,6 @@
 using Newtonsoft.Json;
 using System;
 using System.Runtime.Serialization;
-using System.Data.Linq.Mapping;
-using System.Data.Linq;
 
 namespace pl.com.lanvilia.merp.@is.rest.domain.message {
     public class EsbRouteBasicMode {

@@ -1,8 +1,6 @@
 using Newtonsoft.Json;
 using System.Runtime.Serialization;
-using System.Data.Linq.Mapping;
-using System.Data.Linq;
-using pl.com.lanvilia.merp.domain.model.core.coreOperation;
+using static pl.com.lanvilia.merp.domain.model.core.coreOperation;
 using pl.com.lanvilia.merp.domain.model.auth;
 using pl.com.lanvilia.merp.domain.model.core;
 

@@ -1,5 +1,5 @@
 using Newtonsoft.Json;
-using pl.com.lanvilia.merp.domain.model.core.coreStatus;
+using static pl.com.lanvilia.merp.domain.model.core.coreStatus;
 using System.Runtime.Serialization;
 
 namespace pl.com.lanvilia.merp.domain.message.@is.rest.common

@@ -1,5 +1,5 @@
 using Newtonsoft.Json;
-using pl.com.lanvilia.merp.ui.helper.Helper;
+using static pl.com.lanvilia.merp.ui.helper.Helper;
 using System;
 using System.Runtime.Serialization;
 

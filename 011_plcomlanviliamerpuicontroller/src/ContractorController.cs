@@ -3,7 +3,7 @@ using pl.com.lanvilia.merp.domain.model.crm;
 using pl.com.lanvilia.merp.ui.controller.audit;
 using pl.com.lanvilia.merp.ui.controller.crm;
 using pl.com.lanvilia.merp.ui.helper;
-using pl.com.lanvilia.merp.ui.helper.Helper.Enum;
+using static pl.com.lanvilia.merp.ui.helper.Helper.Enum;
 using pl.com.lanvilia.merp.ui.rest;
 using pl.com.lanvilia.merp.ui.rest.crm;
 using pl.com.lanvilia.merp.ui.view.model.crm;

@@ -4,7 +4,7 @@ using pl.com.lanvilia.merp.ui.rest.crm;
 using pl.com.lanvilia.merp.ui.rest.payments;
 using pl.com.lanvilia.merp.ui.view.payments;
 using pl.com.lanvilia.merp.domain.model.registry;
-using pl.com.lanvilia.merp.ui.helper.Helper.Enum;
+using static pl.com.lanvilia.merp.ui.helper.Helper.Enum;
 using System;
 using System.Windows;
 using System.Windows.Controls;

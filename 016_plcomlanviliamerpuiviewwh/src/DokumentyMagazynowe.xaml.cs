@@ -15,7 +15,7 @@ using pl.com.lanvilia.merp.ui.controller.warehouse;
 using pl.com.lanvilia.merp.ui.rest;
 using pl.com.lanvilia.merp.ui.rest.warehouse;
 using pl.com.lanvilia.merp.ui.rest.warehouse.documents;
-using pl.com.lanvilia.merp.ui.helper.Helper.Enum;
+using static pl.com.lanvilia.merp.ui.helper.Helper.Enum;
 using pl.com.lanvilia.merp.domain.model.warehouse;
 namespace pl.com.lanvilia.merp.ui.view.wh
 {

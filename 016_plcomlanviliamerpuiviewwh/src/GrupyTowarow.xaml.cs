@@ -10,7 +10,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using pl.com.lanvilia.merp.ui.helper.Helper.Enum;
+using static pl.com.lanvilia.merp.ui.helper.Helper.Enum;
 using pl.com.lanvilia.merp.ui.rest;
 using pl.com.lanvilia.merp.ui.controller.warehouse;
 using pl.com.lanvilia.merp.ui.rest.warehouse;

@@ -15,11 +15,11 @@ using pl.com.lanvilia.merp.ui.view.window.@interface;
 using pl.com.lanvilia.merp.ui.rest.warehouse;
 using pl.com.lanvilia.merp.ui.rest;
 using pl.com.lanvilia.merp.ui.rest.helper;
-using pl.com.lanvilia.merp.ui.helper.Helper.Enum;
+using static pl.com.lanvilia.merp.ui.helper.Helper.Enum;
 using pl.com.lanvilia.merp.ui.view.crm;
 using pl.com.lanvilia.merp.domain.model.warehouse;
 using pl.com.lanvilia.merp.ui.viwes.window.helper;
-using pl.com.lanvilia.merp.domain.model.core.corePriceKind;
+using static pl.com.lanvilia.merp.domain.model.core.corePriceKind;
 using pl.com.lanvilia.merp.domain.model.core;
 
 namespace pl.com.lanvilia.merp.ui.view.wh

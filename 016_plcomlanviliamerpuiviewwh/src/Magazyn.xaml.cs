@@ -7,7 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using pl.com.lanvilia.merp.ui.rest.warehouse;
 using pl.com.lanvilia.merp.ui.rest;
-using pl.com.lanvilia.merp.ui.helper.Helper.Enum;
+using static pl.com.lanvilia.merp.ui.helper.Helper.Enum;
 using pl.com.lanvilia.merp.domain.model.warehouse;
 using pl.com.lanvilia.merp.ui.view.crm;
 using pl.com.lanvilia.merp.ui.rest.helper;

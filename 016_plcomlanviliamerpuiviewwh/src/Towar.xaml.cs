@@ -9,7 +9,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using pl.com.lanvilia.merp.ui.controller.warehouse;
-using pl.com.lanvilia.merp.ui.helper.Helper.Enum;
+using static pl.com.lanvilia.merp.ui.helper.Helper.Enum;
 using pl.com.lanvilia.merp.ui.rest;
 using pl.com.lanvilia.merp.ui.rest.warehouse;
 using pl.com.lanvilia.merp.ui.view.helper;

@@ -12,7 +12,7 @@ using System.Windows.Forms;
 using pl.com.lanvilia.merp.domain.model.crm;
 using pl.com.lanvilia.merp.ui.controller.warehouse;
 using pl.com.lanvilia.merp.ui.helper;
-using pl.com.lanvilia.merp.ui.helper.Helper.Enum;
+using static pl.com.lanvilia.merp.ui.helper.Helper.Enum;
 using pl.com.lanvilia.merp.ui.rest;
 using pl.com.lanvilia.merp.ui.rest.warehouse;
 using pl.com.lanvilia.merp.ui.view.window.@interface;

@@ -14,9 +14,9 @@ using System.Windows.Input;
 using pl.com.lanvilia.merp.ui.view.window.@interface;
 using pl.com.lanvilia.merp.ui.rest;
 using pl.com.lanvilia.merp.ui.rest.warehouse;
-using pl.com.lanvilia.merp.ui.helper.Helper.Enum;
+using static pl.com.lanvilia.merp.ui.helper.Helper.Enum;
 using pl.com.lanvilia.merp.ui.controller.warehouse;
-using pl.com.lanvilia.merp.ui.helper.Helper;
+using static pl.com.lanvilia.merp.ui.helper.Helper;
 using pl.com.lanvilia.merp.domain.model.warehouse;
 using pl.com.lanvilia.merp.ui.view.window;
 

@@ -12,10 +12,8 @@ using pl.com.lanvilia.merp.ui.rest.warehouse;
 using pl.com.lanvilia.merp.ui.view.model.crm;
 using pl.com.lanvilia.merp.ui.view.model.registry;
 using pl.com.lanvilia.merp.ui.view.model.warehouse;
-using core = pl.com.lanvilia.merp.domain.model.core;
 using registry = pl.com.lanvilia.merp.domain.model.registry;
 using sale = pl.com.lanvilia.merp.domain.model.sale;
-using warehouse = pl.com.lanvilia.merp.domain.model.warehouse;
 using auth = pl.com.lanvilia.merp.domain.model.auth;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -24,6 +22,8 @@ using System.Numerics;
 
 namespace pl.com.lanvilia.merp.ui.controller.audit
 {
+    using core = pl.com.lanvilia.merp.domain.model.core;
+    using warehouse = pl.com.lanvilia.merp.domain.model.warehouse;
     public class SessionController
     {
         private IRestService restService;
@@ -429,7 +429,7 @@ namespace pl.com.lanvilia.merp.ui.controller.audit
                 Cache.SessionCache.AddOrUpdate("registryInvoiceType", documentTypes, (key, value) => documentTypes);
         }
 
-        public object GetRegistryInvoiceType(registry.registryInvoiceKind.AlgebraicSum invoiceKind = null, registry.registryTransactionKind.AlgebraicSum transactionKind = null)
+        public List<registry.RegistryInvoiceType> GetRegistryInvoiceType(registry.registryInvoiceKind.AlgebraicSum invoiceKind = null, registry.registryTransactionKind.AlgebraicSum transactionKind = null)
         {
             var p = new List<registry.RegistryInvoiceType>();
             try

@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using pl.com.lanvilia.merp.domain.model.core;
-using pl.com.lanvilia.merp.domain.model.core.corePriceKind;
+using static pl.com.lanvilia.merp.domain.model.core.corePriceKind;
 using pl.com.lanvilia.merp.ui.rest;
 using pl.com.lanvilia.merp.ui.rest.warehouse;
 

@@ -1,8 +1,7 @@
 using pl.com.lanvilia.merp.ui.helper;
-using pl.com.lanvilia.merp.ui.helper.Helper;
-using pl.com.lanvilia.merp.ui.helper.Helper.Enum;
+using static pl.com.lanvilia.merp.ui.helper.Helper.Enum;
 using pl.com.lanvilia.merp.domain.model.core;
-using pl.com.lanvilia.merp.domain.model.core.coreCurrency;
+using static pl.com.lanvilia.merp.domain.model.core.coreCurrency;
 using pl.com.lanvilia.merp.domain.model.crm;
 using pl.com.lanvilia.merp.ui.controller.audit;
 using pl.com.lanvilia.merp.ui.rest;

@@ -1,5 +1,5 @@
 using pl.com.lanvilia.merp.domain.model.core;
-using pl.com.lanvilia.merp.ui.helper.Helper.Enum;
+using static pl.com.lanvilia.merp.ui.helper.Helper.Enum;
 using pl.com.lanvilia.merp.ui.view.model.crm;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -4,8 +4,8 @@ using pl.com.lanvilia.merp.domain.model.warehouse;
 using pl.com.lanvilia.merp.ui.controller.audit;
 using pl.com.lanvilia.merp.ui.controller.crm;
 using pl.com.lanvilia.merp.ui.helper;
-using pl.com.lanvilia.merp.ui.helper.Helper;
-using pl.com.lanvilia.merp.ui.helper.Helper.Enum;
+using static pl.com.lanvilia.merp.ui.helper.Helper;
+using static pl.com.lanvilia.merp.ui.helper.Helper.Enum;
 using pl.com.lanvilia.merp.ui.rest;
 using pl.com.lanvilia.merp.ui.rest.auth;
 using pl.com.lanvilia.merp.ui.rest.crm;
@@ -61,7 +61,7 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
         private ContractorModelView contractorModelView;
 
         private bool isNew = false;
-        private AlgebraicSum priceType = registration;
+        private corePriceType.AlgebraicSum priceType = registration;
 
 
 

@@ -1,10 +1,9 @@
 using pl.com.lanvilia.merp.domain.model.core;
-using pl.com.lanvilia.merp.domain.model.core.corePaymentForm;
-using pl.com.lanvilia.merp.domain.model.core.coreUnitOfMeasure;
-using pl.com.lanvilia.merp.domain.model.core.coreCurrency;
-using pl.com.lanvilia.merp.domain.model.core.coreStoreAction;
-using pl.com.lanvilia.merp.domain.model.core.coreVatRate;
-using pl.com.lanvilia.merp.domain.model.warehouse.warehouseAssortmentGroup;
+using static pl.com.lanvilia.merp.domain.model.core.corePaymentForm;
+using static pl.com.lanvilia.merp.domain.model.core.coreUnitOfMeasure;
+using static pl.com.lanvilia.merp.domain.model.core.coreCurrency;
+using static pl.com.lanvilia.merp.domain.model.core.coreVatRate;
+using static pl.com.lanvilia.merp.domain.model.warehouse.warehouseAssortmentGroup;
 using pl.com.lanvilia.merp.domain.model.warehouse;
 using pl.com.lanvilia.merp.ui.cache;
 using pl.com.lanvilia.merp.ui.controller.core;

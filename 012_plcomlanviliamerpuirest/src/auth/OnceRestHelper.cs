@@ -22,9 +22,9 @@ namespace pl.com.lanvilia.merp.ui.rest.auth
             return restHelper.GetWithSession<NumberDefinitionProduct>(numberDefinition, coreEntityType.numberDefinition, coreOperation.basic.createEntity, Helper.Server.Url);
         }
 
-        public object GetNumberDefinitions(NumberDefinitionProduct numberDefinition = null)
+        public List<NumberDefinitionProduct> GetNumberDefinitions(NumberDefinitionProduct numberDefinition = null)
         {
-            return restHelper.GetWithSession<List<NumberDefinitionProduct>>(numberDefinition, coreEntityType.numberDefinition, coreOperation.basic.giveMeEntities, Helper.Server.Url);
+            return restHelper.GetWithSession<List<NumberDefinitionProduct>>(numberDefinition, coreEntityType.numberDefinition, coreOperation.basic.giveMeEntities, Helper.Server.Url) as List<NumberDefinitionProduct>;
         }
 
         public object SetCounter(CoreCounter counter = null)

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using pl.com.lanvilia.merp.domain.model.core;
 using pl.com.lanvilia.merp.domain.model.crm;
 using pl.com.lanvilia.merp.ui.helper;
-using pl.com.lanvilia.merp.domain.model.core.coreNumberDefinition;
+using static pl.com.lanvilia.merp.domain.model.core.coreNumberDefinition;
 
 namespace pl.com.lanvilia.merp.ui.rest.core
 {

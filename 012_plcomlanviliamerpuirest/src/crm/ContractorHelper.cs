@@ -4,7 +4,7 @@ using pl.com.lanvilia.merp.ui.helper;
 
 namespace pl.com.lanvilia.merp.ui.rest.crm
 {
-    public class ContractorHelper : IContractorHelper
+    public class ContractorHelper
     {
         public ContractorHelper(IRestHelper restHelper)
         {

@@ -31,14 +31,14 @@ namespace pl.com.lanvilia.merp.ui.rest.crm
             return restHelper.GetWithSession<CrmContractor>(id, crmEntityType.contractor, coreOperation.basic.giveMeEntity, Helper.Server.Url);
         }
 
-        public object GetBlCoreHandleCountries()
+        public List<CountryProduct> GetBlCoreHandleCountries()
         {
-            return restHelper.GetWithSession<List<CountryProduct>>(null, coreEntityType.country, coreOperation.basic.giveMeEntities, Helper.Server.Url);
+            return restHelper.GetWithSession<List<CountryProduct>>(null, coreEntityType.country, coreOperation.basic.giveMeEntities, Helper.Server.Url) as List<CountryProduct>;
         }
 
-        public object GetBlCoreGiveMeVoivodeships()
+        public List<VoivodeshipProduct> GetBlCoreGiveMeVoivodeships()
         {
-            return restHelper.GetWithSession<List<VoivodeshipProduct>>(null, coreEntityType.voivodeship, coreOperation.basic.giveMeEntities, Helper.Server.Url);
+            return restHelper.GetWithSession<List<VoivodeshipProduct>>(null, coreEntityType.voivodeship, coreOperation.basic.giveMeEntities, Helper.Server.Url) as List<VoivodeshipProduct>;
         }
     }
 }

@@ -3,7 +3,7 @@ using pl.com.lanvilia.merp.ui.helper;
 
 namespace pl.com.lanvilia.merp.ui.rest.crm
 {
-    public class ContractorsHelper : IContractorsHelper
+    public class ContractorsHelper
     {
         public ContractorsHelper(IRestHelper restHelper)
         {

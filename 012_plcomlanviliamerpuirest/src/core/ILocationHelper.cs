@@ -1,0 +1,6 @@
+namespace pl.com.lanvilia.merp.ui.rest.core
+{
+    public interface ILocationHelper
+    {
+    }
+}
