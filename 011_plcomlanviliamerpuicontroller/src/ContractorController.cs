@@ -464,20 +464,24 @@ namespace pl.com.lanvilia.merp.ui.controller
             {
                 if (WindowType == WindowTypes.Add)
                 {
-                    UpdateAddresses();
                     BankAccountSendRequest();
                     PhoneSendRequest();
+                    UpdateAddresses();
                     removeId();
-                    return restHelper.CheckRequest<CrmContractor>(kontrahentHelper.AddBlCrmHandleContractor(crmContractor));
+                    object response = kontrahentHelper.AddBlCrmHandleContractor(crmContractor);
+                    CrmContractorOnce = response as CrmContractor;
+                    return restHelper.CheckRequest<CrmContractor>(response);
                 }
 
                 else if (WindowType == WindowTypes.Change)
                 {
-                    UpdateAddresses();
                     BankAccountSendRequest();
                     PhoneSendRequest();
+                    UpdateAddresses();
 
-                    return restHelper.CheckRequest<CrmContractor>(kontrahentHelper.ChangeBlCrmHandleContractor(crmContractor));
+                    object response = kontrahentHelper.ChangeBlCrmHandleContractor(crmContractor);
+                    CrmContractorOnce = response as CrmContractor;
+                    return restHelper.CheckRequest<CrmContractor>(response);
                 }
 
                 else if (WindowType == WindowTypes.Check)
@@ -562,6 +566,8 @@ namespace pl.com.lanvilia.merp.ui.controller
                 if (item.PhoneAddress != null && item.PhoneAddress.id.HasValue)
                     phoneHelper.DeletePhone(item.PhoneAddress.id);
             }
+            newPhones.Clear();
+            deletedPhones.Clear();
         }
 
         private void BankAccountSendRequest()

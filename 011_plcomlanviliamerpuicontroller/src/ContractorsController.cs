@@ -125,7 +125,7 @@ namespace pl.com.lanvilia.merp.ui.controller
             {
                 GetContractors();
             }
-            dataGridTmp.ItemsSource = contractorsList;
+            RefreshDataGrid(dataGridTmp);
         }
 
         public bool GetContractors(CrmContractor _filter = null)

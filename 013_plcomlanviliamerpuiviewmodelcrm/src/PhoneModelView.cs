@@ -1,3 +1,4 @@
+using Newtonsoft.Json.Linq;
 using pl.com.lanvilia.merp.domain.model.core;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,6 +27,20 @@ namespace pl.com.lanvilia.merp.ui.view.model.crm{
         {
             this.TmpId = counter;
             counter++;
+        }
+
+        public PhoneModelView(CoreAddress phoneAddress)
+            : this()
+        {
+            if (phoneAddress != null)
+            {
+                if (phoneAddress.extensionContent is JObject)
+                    phoneAddress.extensionContent = (phoneAddress.extensionContent as JObject).ToObject<CoreElectronicAddress>();
+                this.Number = ((CoreElectronicAddress)phoneAddress.extensionContent).number;
+                this.Name = "Brak pola nazwa";
+                this.Type = object.Equals(((CoreElectronicAddress)phoneAddress.extensionContent).tpe, coreElectronicAddressType.phone) ? "Telefon" : "Komórkowy";
+                this.PhoneAddress = phoneAddress;
+            }
         }
 
         public List<PhoneModelView> GetPhoneNumbers(List<CoreAddress> addresses)

@@ -184,11 +184,11 @@ counterparties.Where(a =>
                                                                   " ul. " + ((CoreAdministrationAddress)(GetAdministrationAddresses(DeserializeCoreAddresses(c.addresses),
                                                                   coreAdministrationAddressType.residence).FirstOrDefault()).extensionContent).street) + " " +
                                                                   ((CoreAdministrationAddress)(GetAdministrationAddresses(DeserializeCoreAddresses(c.addresses),
-                                                                  coreAdministrationAddressType.residence).FirstOrDefault()).extensionContent).flatNo +
+                                                                  coreAdministrationAddressType.residence).FirstOrDefault()).extensionContent).houseNo +
                                                                   (((CoreAdministrationAddress)(GetAdministrationAddresses(DeserializeCoreAddresses(c.addresses),
-                                                                  coreAdministrationAddressType.residence).FirstOrDefault()).extensionContent).houseNo == null ? "" :
+                                                                  coreAdministrationAddressType.residence).FirstOrDefault()).extensionContent).flatNo == null ? "" :
                                                                   " m. " + ((CoreAdministrationAddress)(GetAdministrationAddresses(DeserializeCoreAddresses(c.addresses),
-                                                                  coreAdministrationAddressType.residence).FirstOrDefault()).extensionContent).houseNo),
+                                                                  coreAdministrationAddressType.residence).FirstOrDefault()).extensionContent).flatNo),
                                                          City = ((CoreAdministrationAddress)GetAdministrationAddresses(DeserializeCoreAddresses(c.addresses),
                                                                    coreAdministrationAddressType.residence).FirstOrDefault().extensionContent).city,
                                                          FullName = c.name,

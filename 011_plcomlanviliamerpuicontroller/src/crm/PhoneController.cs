@@ -37,13 +37,22 @@ namespace pl.com.lanvilia.merp.ui.controller.crm
             get { return phone.PhoneAddress != null ? ((CoreElectronicAddress)phone.PhoneAddress.extensionContent).tpe : coreElectronicAddressType.phone; }
             set
             {
-                if (phone.PhoneAddress != null)
-                    ((CoreElectronicAddress)phone.PhoneAddress.extensionContent).tpe = value;
+                CreateAdress();
+                ((CoreElectronicAddress)phone.PhoneAddress.extensionContent).tpe = value;
             }
         }
         public List<coreElectronicAddressType.AlgebraicSum> EnumTypes { get { return enumTypes; } set{ enumTypes = value; } }
         public string Name { get { return phone.Name; } set { phone.Name = value; } }
-        public string Number { get { return phone.Number; } set { phone.Number = value; } }
+        public string Number
+        {
+            get { return phone.Number; }
+            set
+            {
+                phone.Number = value;
+                if (phone.PhoneAddress != null)
+                    ((CoreElectronicAddress)phone.PhoneAddress.extensionContent).number = value;
+            }
+        }
         public void CreateAdress()
         {
             if (phone.PhoneAddress == null || phone.PhoneAddress.extensionContent == null)
@@ -53,7 +62,7 @@ namespace pl.com.lanvilia.merp.ui.controller.crm
                     extensionType = coreAddressExtensionType.electronic,
                     extensionContent = new CoreElectronicAddress()
                     {
-                        number = Name,
+                        number = Number,
                         tpe = SelectedEnumType
                     }
                 };
