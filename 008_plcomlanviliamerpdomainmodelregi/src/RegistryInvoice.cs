@@ -329,9 +329,9 @@ namespace pl.com.lanvilia.merp.domain.model.registry
         public void receivableOrCommitment()
         {
             if (invoiceType.transactionKind.id == pl.com.lanvilia.merp.domain.model.registry.registryTransactionKind.buy.id)
-                this.commitment = NetPriceSum;
+                this.commitment = ToPay;
             else if (invoiceType.transactionKind.id == pl.com.lanvilia.merp.domain.model.registry.registryTransactionKind.sale.id)
-                this.receivable = NetPriceSum;
+                this.receivable = ToPay;
         }
 
         public string receivable { get; set; }

@@ -36,7 +36,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments {
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-
+            settlementsController.RefreshDataGrid(dataGridTabelaRozrahunkow);
         }
 
         private void comboBoxHistoria_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -56,6 +56,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments {
             if (settlementsController.SelectedInvoice != null && settlementsController.SelectedInvoice.id != null)
             {
                 rozliczZobowiazanie = new RozliczZobowiazanie(settlementsController.SelectedInvoice);
+                rozliczZobowiazanie.Closed += Rozliczenie_Closed;
                 rozliczZobowiazanie.Show();
             }
         }
@@ -65,8 +66,16 @@ namespace pl.com.lanvilia.merp.ui.view.payments {
             if (settlementsController.SelectedXContractor != null)
             {
                 RozliczZbiorczo rz = new RozliczZbiorczo(settlementsController.SelectedXContractor);
+                rz.Closed += Rozliczenie_Closed;
                 rz.Show();
             }
+        }
+
+        //Po rozliczeniu faktury kontrahenta pobierane są ponownie
+        private void Rozliczenie_Closed(object sender, System.EventArgs e)
+        {
+            settlementsController.getInvoicesContractor(settlementsController.SelectedXContractor.Id);
+            settlementsController.RefreshInvoicesDataGrid(dataGridInvoices);
         }
 
         private void dataGridTabelaRozrahunkow_SelectionChanged(object sender, SelectionChangedEventArgs e)

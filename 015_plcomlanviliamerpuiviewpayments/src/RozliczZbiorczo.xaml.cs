@@ -39,7 +39,8 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         private void buttonOk_Click(object sender, RoutedEventArgs e)
         {
-            MessageBox.Show("jeszcze nie działa");
+            settlementsCollectivelyController.save();
+            Close();
         }
 
         private void textBoxKwota_SelectionChanged(object sender, RoutedEventArgs e)

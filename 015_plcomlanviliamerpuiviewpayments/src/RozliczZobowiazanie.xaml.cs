@@ -47,7 +47,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
                     textBoxKwotaSplaty.Foreground=Brushes.Red;
                 else textBoxKwotaSplaty.Foreground = Brushes.Black;
             }    
-            else textBox2.Text = settlementCommitmentController.registryInvoice.ToPay;
+            else textBox2.Text = settlementCommitmentController.stayToPay(0).ToString();
         }
 
         private void textBoxKwotaSplaty_PreviewTextInput(object sender, TextCompositionEventArgs e)

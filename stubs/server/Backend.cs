@@ -217,6 +217,7 @@ sealed class Server
                     if (payload is not JObject o) return Failure(Internal, "Brak danych obiektu do zapisania.");
                     var id = store.Create(o, type);
                     if (type is "registryEntityType.invoice" or "warehouseEntityType.warehouseDocument") Number(id, type);
+                    if (type == "registryEntityType.payment") Paid(store.Get(id).Obj["invoice"]);
                     return Basic("coreOperation.basic.handleEntity", type, store.Expand(id));
                 }
                 case "coreOperation.basic.changeEntity":
@@ -280,6 +281,15 @@ sealed class Server
         if (string.IsNullOrEmpty((string)doc["number"]))
             patch["number"] = $"{def["prefix"]}{n}{(string)def["firstSeparator"] ?? "/"}{month}{(string)def["secondSeparator"] ?? "/"}{year}{def["postfix"]}";
         store.Change(id, patch);
+    }
+
+    /// <summary>Zapłacono (paymentValue faktury): suma kwot zapisanych wpłat (registryEntityType.payment) tej faktury.</summary>
+    void Paid(JToken invoice)
+    {
+        if (Store.NumId(invoice) is not long inv || store.Get(inv).Type != "registryEntityType.invoice") return;
+        var paid = store.IdsOf("registryEntityType.payment").Select(p => store.Get(p).Obj)
+            .Where(p => Store.NumId(p["invoice"]) == inv).Sum(p => (long?)p["amount"] ?? 0);
+        store.Change(inv, new JObject { ["paymentValue"] = paid });
     }
 
     /// <summary>Stany magazynowe wyliczane z zapisanych dokumentów magazynowych (przychód +, rozchód −, MM przenosi).</summary>
