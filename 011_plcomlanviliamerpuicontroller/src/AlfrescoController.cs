@@ -12,6 +12,7 @@ using pl.com.lanvilia.merp.domain.model.crm;
 using pl.com.lanvilia.merp.ui.rest.warehouse;
 using RestSharp.Serializers;
 using Newtonsoft.Json.Linq;
+using System.Configuration;
 
 namespace pl.com.lanvilia.merp.ui.controller
 {
@@ -26,10 +27,10 @@ namespace pl.com.lanvilia.merp.ui.controller
 
         public void login()
         {
-            var client = new RestClient("http://203.0.113.10:8080");
+            var client = new RestClient(ConfigurationManager.AppSettings["alfresco"]);
             var request = new RestRequest("/alfresco/service/api/login", Method.GET);
-            request.AddParameter("u", "admin");
-            request.AddParameter("pw", "ALFRESCO_PASSWORD");
+            request.AddParameter("u", ConfigurationManager.AppSettings["alfrescoUser"]);
+            request.AddParameter("pw", ConfigurationManager.AppSettings["alfrescoPassword"]);
 
             IRestResponse<JObject> response = client.Execute<JObject>(request);
             var content = response.Content;
@@ -41,7 +42,7 @@ namespace pl.com.lanvilia.merp.ui.controller
 
         public void uploadFile()
         {
-            var client = "http://203.0.113.11:8080/alfresco/service/api/upload?alf_ticket=" + ticket;
+            var client = ConfigurationManager.AppSettings["alfresco"] + "alfresco/service/api/upload?alf_ticket=" + ticket;
         }
 
     }

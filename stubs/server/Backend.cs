@@ -202,6 +202,9 @@ sealed class Server
             {
                 case "coreOperation.basic.giveMeEntities":
                 {
+                    // role użytkownika (userRoles) są dostępne także pod id samego użytkownika (profil zalogowanego)
+                    if (type == "authEntityType.userRoles" && Store.NumId(payload) is long uid && store.Get(uid)?.Type == "coreEntityType.user")
+                        payload = new JObject { ["user"] = Store.Ref(uid) };
                     var all = type == "warehouseEntityType.stock" ? Stock() : store.IdsOf(type).Select(store.Expand);
                     return Basic("coreOperation.basic.handleEntities", type,
                         new JArray(all.Where(x => Store.Match(payload as JObject, x))));

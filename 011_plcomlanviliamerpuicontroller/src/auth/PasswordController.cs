@@ -26,7 +26,9 @@ namespace pl.com.lanvilia.merp.ui.controller.auth
                     id = coreUser.id,
                     password = Helper.HashSHA512.GetSha512Hash(newPassword)
                 };
-                authHelper.EditCoreUser(coreUserUpdated);
+                if (!(authHelper.EditCoreUser(coreUserUpdated) is CoreUser))
+                    return false;
+                coreUser.password = coreUserUpdated.password;
                 return true;
             }
             return false;
