@@ -87,10 +87,10 @@ namespace pl.com.lanvilia.merp.ui.controller.sale
             try
             {
                 
-                object data = warehousesHelper.GetWarehousesStocks(new WarehouseStock());
+                object data = warehousesHelper.GetWarehousesStocks(new WarehouseStock() { warehouse = this.warehouse });
                 if (restHelper.CheckRequest<List<WarehouseStock>>(data))
                 {
-                    List<WarehouseStock> stocks = (List<WarehouseStock>)data;
+                    stocks = (List<WarehouseStock>)data;
 
                     foreach (SaleOrderSpecification specification in this.saleOrder.orderSpecifications)
                     {
