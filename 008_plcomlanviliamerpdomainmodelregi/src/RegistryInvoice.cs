@@ -194,12 +194,12 @@ namespace pl.com.lanvilia.merp.domain.model.registry
         {
             get
             {
-                int net_Price= 0;
+                double net_Price= 0;
                 if (invoiceSpecifications != null)
                 {
                     foreach (var Specificationses in invoiceSpecifications)
                     {
-                        net_Price += (int)Specificationses.netPrice.Value * (int)Specificationses.amount.Value;
+                        net_Price += (double)Specificationses.netPrice.Value * Specificationses.amount.Value;
                     }
                     return Convert.ToInt64(net_Price).ToString();
                 }
@@ -223,9 +223,10 @@ namespace pl.com.lanvilia.merp.domain.model.registry
                             double? VAT = 23;
                             foreach (var item in specification.warehouseDocumentSpecifications)
                             {
-                                VAT = item.goods.buyVatRate != null ? (double?)item.goods.buyVatRate.value : 23;
+                                var vatRate = Equals(invoiceType.transactionKind, registryTransactionKind.sale) ? item.goods.saleVatRate : item.goods.buyVatRate;
+                                VAT = vatRate != null ? (double?)vatRate.value : 23;
                             }
-                            Price = Price + (((double?)specification.netPrice * (VAT / 100)) + (double?)specification.netPrice) * (int)specification.amount.Value;
+                            Price = Price + (((double?)specification.netPrice * (VAT / 100)) + (double?)specification.netPrice) * specification.amount.Value;
 
                         }
                         return Convert.ToInt64(Price).ToString();

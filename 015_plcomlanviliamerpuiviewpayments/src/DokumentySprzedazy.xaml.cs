@@ -62,7 +62,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
             if (invoicesController.SelectedInvoice != null && invoicesController.SelectedInvoice.id != null)
             {
                 //if faktura jest typu fa
-                if (!Equals(invoicesController.SelectedInvoice.invoiceType.invoiceKind, registryInvoiceKind.fv))
+                if (Equals(invoicesController.SelectedInvoice.invoiceType.invoiceKind, registryInvoiceKind.fv))
                     OpenWindow(ref InvoiceEdit, WindowTypes.Edit, invoicesController.SelectedInvoice.id);
 
                 else
@@ -172,6 +172,8 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         private void comboBoxInvoiceType_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (dataGrid1 == null)
+                return;
             invoicesController.GetInvoices(comboBoxInvoiceType.SelectedIndex == 0 ? registryInvoiceKind.fv : registryInvoiceKind.fk, transactionKind);
             invoicesController.RefreshDataGrid(dataGrid1, comboBoxInvoiceType.SelectedIndex == 0 ? registryInvoiceKind.fv : registryInvoiceKind.fk, transactionKind);
         }

@@ -1,6 +1,5 @@
 namespace pl.com.lanvilia.merp.ui.view.payments
 {
-    using FastReport;
     using pl.com.lanvilia.merp.domain.model.core;
     using pl.com.lanvilia.merp.domain.model.crm;
     using pl.com.lanvilia.merp.domain.model.registry;
@@ -8,7 +7,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
     using pl.com.lanvilia.merp.ui.controller.payments;
     using pl.com.lanvilia.merp.ui.controller.warehouse;
     using pl.com.lanvilia.merp.ui.helper;
-    using pl.com.lanvilia.merp.ui.helper.Helper.Enum;
+    using static pl.com.lanvilia.merp.ui.helper.Helper.Enum;
     using pl.com.lanvilia.merp.ui.rest;
     using pl.com.lanvilia.merp.ui.rest.crm;
     using pl.com.lanvilia.merp.ui.rest.payments;
@@ -51,6 +50,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
             restHelper = new NewRestHelper(restService, false);
             invoiceHelper = new InvoiceRestHelper(restHelper);
             contractorHelper = new ContractorRestHelper(restHelper);
+            InitializeComponent();
 
             invoiceController = new InvoiceController(restHelper, invoiceHelper, contractorHelper, rodzaj, id, invoiceKind, transactionKind, dataGridKontrahenci);
 
@@ -62,7 +62,6 @@ namespace pl.com.lanvilia.merp.ui.view.payments
             contractorId = -1;
 
             DataContext = invoiceController;
-            InitializeComponent();
 
             if (rodzaj == WindowTypes.wyswietl) { buttonSave.Visibility = System.Windows.Visibility.Hidden; }
             if (rodzaj != WindowTypes.nowy && rodzaj != WindowTypes.kopiuj) { string roger = invoiceController.ReturnCounter(); labelSum.Content = invoiceController.Counter; }

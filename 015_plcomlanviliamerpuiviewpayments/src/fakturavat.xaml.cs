@@ -6,6 +6,8 @@ using System.Windows.Input;
 
 namespace pl.com.lanvilia.merp.ui.view.payments
 {
+    using helper = pl.com.lanvilia.merp.ui.helper;
+
     /// <summary>
     /// Interaction logic for fakturavat.xaml
     /// </summary>
@@ -47,6 +49,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
             restHelper = new rest.NewRestHelper(restService, debugMode);
             invoiceHelper = new rest.payments.InvoiceRestHelper(restHelper);
             contractorHelper = new rest.crm.ContractorRestHelper(restHelper);
+            InitializeComponent();
             invoiceController = new controller.payments.InvoiceController(restHelper, invoiceHelper,contractorHelper, rodzaj, id, invoiceKind,transactionKind ,dataGridKontrahenci);
             goodsesHelper = new rest.warehouse.GoodsesRestHelper(restHelper);
             goodsHelper = new rest.warehouse.GoodsRestHelper(restHelper);
@@ -57,9 +60,8 @@ namespace pl.com.lanvilia.merp.ui.view.payments
             this.transactionKind = transactionKind;
 
             this.DataContext = invoiceController;
-            InitializeComponent();
 
-            if (rodzaj == helper.Helper.Enum.WindowTypes.Edycja)
+            if (rodzaj == helper.Helper.Enum.WindowTypes.Show)
                 buttonSave.Visibility = Visibility.Hidden;
             if (rodzaj != helper.Helper.Enum.WindowTypes.Nowy && rodzaj != helper.Helper.Enum.WindowTypes.Kopiuj)
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.Net.Mail;
 using System.Text;
@@ -108,6 +109,8 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
         {
             if (invoiceKind2 != null && transactionKind2 != null)
             {
+                this.invoiceKind = invoiceKind2;
+                this.transactionKind = transactionKind2;
                 this.GetInvoices(invoiceKind2, transactionKind2);
             }
             else
@@ -132,7 +135,7 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
         private void FilterInvoiceTime()
         {
             List<RegistryInvoice> pomInvoices = new List<RegistryInvoice>();
-            pomInvoices = this.invoicesHelper.GetBlRegistryGiveMeInvoices(new RegistryInvoice()) as List<RegistryInvoice>;
+            pomInvoices = this.invoices;
 
             this.invoices = new List<RegistryInvoice>();
 
@@ -143,13 +146,13 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
 
                 if (DateTime.Now.Month == 12)
                 {
-                    time_start = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1, 1, 1, 1);
-                    time_end = new DateTime(DateTime.Now.Year + 1, 01, 1, 1, 1, 1, 1);
+                    time_start = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+                    time_end = new DateTime(DateTime.Now.Year + 1, 01, 1);
                 }
                 else
                 {
-                    time_start = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1, 1, 1, 1);
-                    time_end = new DateTime(DateTime.Now.Year, DateTime.Now.Month + 1, 1, 1, 1, 1, 1);
+                    time_start = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+                    time_end = new DateTime(DateTime.Now.Year, DateTime.Now.Month + 1, 1);
                 }
 
                 foreach (RegistryInvoice i in pomInvoices)
@@ -189,16 +192,17 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
 
                     //Wysłanie wiadomości z plikiem xml
                     MailMessage mail = new MailMessage();
-                    SmtpClient SmtpServer = new SmtpClient("smtp.example");
+                    SmtpClient SmtpServer = new SmtpClient(ConfigurationManager.AppSettings["smtpHost"]);
 
-                    mail.From = new MailAddress("noreply@mail.example");
+                    mail.From = new MailAddress(ConfigurationManager.AppSettings["smtpFrom"]);
                     mail.To.Add(toAddress);
                     mail.Subject = "Faktura Vat nr " + this.selectedInvoice.number + " dla kontrahenta " + this.selectedInvoice.contractor.name;
                     mail.Body = "Faktura Vat nr " + this.selectedInvoice.number + " dla kontrahenta " + this.selectedInvoice.contractor.name;
 
-                    SmtpServer.Port = 587;
-                    SmtpServer.Credentials = new NetworkCredential("SMTP_USER", "SMTP_PASSWORD");
-                    SmtpServer.EnableSsl = true;
+                    SmtpServer.Port = Convert.ToInt32(ConfigurationManager.AppSettings["smtpPort"]);
+                    if (!String.IsNullOrEmpty(ConfigurationManager.AppSettings["smtpUser"]))
+                        SmtpServer.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["smtpUser"], ConfigurationManager.AppSettings["smtpPassword"]);
+                    SmtpServer.EnableSsl = Convert.ToBoolean(ConfigurationManager.AppSettings["smtpSsl"]);
 
                     var mem = new MemoryStream();
                     var wri = new StreamWriter(mem);

@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel;
 using System.Linq;
+using System.Numerics;
 using pl.com.lanvilia.merp.domain.model.registry;
 
 namespace pl.com.lanvilia.merp.ui.view.model.registry
@@ -11,7 +13,15 @@ namespace pl.com.lanvilia.merp.ui.view.model.registry
             Specification = specification;
         }
 
+        [Browsable(false)]
         public RegistryInvoiceSpecification Specification { get; set; }
+
+        // kolumny tabeli pozycji faktury
+        public string Name { get { return Specification.name; } }
+
+        public double? Amount { get { return Specification.amount; } set { Specification.amount = value; } }
+
+        public BigInteger? NetPrice { get { return Specification.netPrice; } }
 
         // ilość opakowań potrzebnych na ilość z pozycji faktury
         public string CalculatePackage()
