@@ -111,7 +111,6 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
                         registryInvoiceSpecificationWrappers.Add(new RegistryInvoiceSpecificationWrapper(specification));
                     if (invoice.contractor != null)
                     {
-                        invoice.contractor.addresses = crmHelper.DeserializeCoreAddresses(invoice.contractor.addresses);
                         contractorModelList = crmHelper.ConvertContractors(new List<CrmContractor> { invoice.contractor });
                         if (dataGridContractors != null)
                             RefreshContractors();
@@ -347,7 +346,7 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
                 foreach (var item in adjustedInvoice.invoiceSpecifications.SelectMany(s => s.warehouseDocumentSpecifications ?? new List<WarehouseWarehouseDocumentSpecification>()))
                 {
                     if (item.goods != null && item.goods.areGoods != false && !specifications.Any(s => Equals(s.goods, item.goods)))
-                        specifications.Add(new WarehouseWarehouseDocumentSpecification { goods = item.goods, amount = -(BigInteger)AdjustedAmount(item.goods) });
+                        specifications.Add(new WarehouseWarehouseDocumentSpecification { goods = new WarehouseGoods { id = item.goods.id }, amount = -(BigInteger)AdjustedAmount(item.goods) });
                 }
             }
             return specifications;
@@ -397,8 +396,6 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
             };
             document.SetOnlyId();
             newInvoice.SetOnlyId();
-            foreach (var item in document.warehouseDocumentSpecifications)
-                item.goods = new WarehouseGoods { id = item.goods.id };
 
             var transactionController = new TransactionController(restHelper, new TransactionRestHelper(restHelper));
             transactionController.BeginTransaction();
@@ -435,21 +432,14 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
             var changedInvoice = DeepCopy.Clone(invoice);
             SetValues(changedInvoice);
             changedInvoice.DateTimeOfRegistration = changedInvoice.DateTimeOfInvoice ?? DateTime.Now;
+            var specifications = WarehouseSpecifications(changedInvoice);
+            changedInvoice.SetOnlyId();
             var document = changedInvoice.warehouseDocuments == null ? null : changedInvoice.warehouseDocuments.FirstOrDefault();
             if (document != null)
             {
-                var specifications = WarehouseSpecifications(changedInvoice);
                 foreach (var item in specifications)
                 {
-                    var specification = new WarehouseWarehouseDocumentSpecification
-                    {
-                        id = item.id,
-                        amount = item.amount,
-                        goods = new WarehouseGoods { id = item.goods.id },
-                        unitOfMeasure = item.unitOfMeasure,
-                        warehouseDocumentPositions = item.warehouseDocumentPositions
-                    };
-                    var response = item.id == null ? invoiceHelper.AddBlRegistryCreateSpecification(specification) : invoiceHelper.ChangeBlRegistrySpecification(specification);
+                    var response = item.id == null ? invoiceHelper.AddBlRegistryCreateSpecification(item) : invoiceHelper.ChangeBlRegistrySpecification(item);
                     if (!restHelper.CheckRequest<WarehouseWarehouseDocumentSpecification>(response))
                         return false;
                     item.id = ((WarehouseWarehouseDocumentSpecification)response).id;
@@ -469,7 +459,6 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
                     return false;
                 changedInvoice.warehouseDocuments = new List<WarehouseWarehouseDocument> { new WarehouseWarehouseDocument { id = document.id } };
             }
-            changedInvoice.SetOnlyId();
             return restHelper.CheckRequest<RegistryInvoice>(invoiceHelper.ChangeBlRegistryChangeInvoice(changedInvoice));
         }
 
