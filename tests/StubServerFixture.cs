@@ -65,7 +65,7 @@ namespace pl.com.lanvilia.merp.tests
             return Post(route);
         }
 
-        Reply Post(IsRestRoute route)
+        public Reply Post(IsRestRoute route)
         {
             var json = RestService.PostJObject("is-rest-route", route);
             return new Reply { Json = json, Route = RestHelper.ReturnIsRestRoute(json) };
@@ -85,6 +85,36 @@ namespace pl.com.lanvilia.merp.tests
             Assert.False(Failed, Failed ? restHelper.ReturnMessage<CoreFailure>(Route).message : null);
             return restHelper.ReturnMessage<T>(Route);
         }
+    }
+
+    // NewRestHelper.Get<T> without its debug MessageBox (WPF can't load here), so that the rest helpers run
+    public sealed class TestRestHelper : IRestHelper
+    {
+        readonly StubServerFixture server;
+        public TestRestHelper(StubServerFixture server) { this.server = server; }
+
+        public object GetWithSession<T>(object message, object entityType, coreOperation.AlgebraicSum operation, string url, CoreTransaction transactionGroup = null, CoreTransaction previousTransaction = null, bool ssl = false, long? id = null)
+        {
+            return Answer<T>(server.Send(message, entityType, operation, transactionGroup, previousTransaction));
+        }
+
+        public object GetWithoutSession<T>(object message, object entityType, coreOperation.AlgebraicSum operation, string url, bool ssl = false, long? id = null)
+        {
+            var route = server.RestHelper.CreateIsRestRouteHeadersWithoutSession(operation);
+            route.body = message;
+            return Answer<T>(server.Post(route));
+        }
+
+        object Answer<T>(Reply reply)
+        {
+            if (reply.Failed) return server.RestHelper.ReturnMessage<CoreFailure>(reply.Route);
+            if (reply.Operation == coreOperation.basic.entityRemoved.id) return System.Activator.CreateInstance<T>();
+            return server.RestHelper.ReturnMessage<T>(reply.Route);
+        }
+
+        public bool CheckRequest<T>(object request) { return request is T; }
+        public bool CheckRequest(object request) { return server.RestHelper.CheckRequest(request); }
+        public Newtonsoft.Json.Linq.JObject SendDirectly(Newtonsoft.Json.Linq.JObject jObject) { return server.RestHelper.SendDirectly(jObject); }
     }
 
     [CollectionDefinition("server")]

@@ -28,7 +28,7 @@ namespace pl.com.lanvilia.merp.tests
         public UsersTests(StubServerFixture server)
         {
             this.server = server;
-            rest = new Rest(server);
+            rest = new TestRestHelper(server);
             auth = new AuthRestHelper(rest);
             // the document store (Alfresco) answers on the same stub
             var config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
@@ -39,26 +39,6 @@ namespace pl.com.lanvilia.merp.tests
             }
             config.Save();
             ConfigurationManager.RefreshSection("appSettings");
-        }
-
-        // NewRestHelper.Get<T> without its debug MessageBox (WPF can't load here)
-        sealed class Rest : IRestHelper
-        {
-            readonly StubServerFixture server;
-            public Rest(StubServerFixture server) { this.server = server; }
-
-            public object GetWithSession<T>(object message, object entityType, coreOperation.AlgebraicSum operation, string url, CoreTransaction transactionGroup = null, CoreTransaction previousTransaction = null, bool ssl = false, long? id = null)
-            {
-                var reply = server.Send(message, entityType, operation, transactionGroup, previousTransaction);
-                if (reply.Failed) return server.RestHelper.ReturnMessage<CoreFailure>(reply.Route);
-                if (reply.Operation == coreOperation.basic.entityRemoved.id) return Activator.CreateInstance<T>();
-                return server.RestHelper.ReturnMessage<T>(reply.Route);
-            }
-
-            public object GetWithoutSession<T>(object message, object entityType, coreOperation.AlgebraicSum operation, string url, bool ssl = false, long? id = null) { throw new NotSupportedException(); }
-            public bool CheckRequest<T>(object request) { return request is T; }
-            public bool CheckRequest(object request) { throw new NotSupportedException(); }
-            public JObject SendDirectly(JObject jObject) { throw new NotSupportedException(); }
         }
 
         List<AuthUserRoles> Users()
