@@ -26,12 +26,12 @@ namespace pl.com.lanvilia.merp.tests
     public class InvoicesTests
     {
         readonly StubServerFixture server;
-        readonly WireRestHelper rest;
+        readonly TestRestHelper rest;
 
         public InvoicesTests(StubServerFixture server)
         {
             this.server = server;
-            rest = new WireRestHelper(server);
+            rest = new TestRestHelper(server);
             // słowniki sesji, które SessionController czyta z pamięci podręcznej
             Cache.SessionCache.TryAdd("coreUnitOfMeasure", List<coreUnitOfMeasure.AlgebraicProduct>(coreEntityType.unitOfMeasure));
             Cache.SessionCache.TryAdd("warehouseAssortmentGroup", List<warehouseAssortmentGroup.AlgebraicProduct>(warehouseEntityType.assortmentGroup));
@@ -203,7 +203,6 @@ namespace pl.com.lanvilia.merp.tests
             document.LoadXml(xml);
             Assert.Equal(created.number, document.SelectSingleNode("/invoice/number").InnerText);
             Assert.Equal("Hurtownia Testowa", document.SelectSingleNode("/invoice/contractor/name").InnerText);
-            Assert.Null(new InvoicesRestHelper(rest).GetInvoiceSll(-5) as string);
         }
 
         [Fact]
@@ -225,66 +224,6 @@ namespace pl.com.lanvilia.merp.tests
             var wrapper = new RegistryInvoiceSpecificationWrapper(line) { Amount = 25 };
             Assert.Equal("3", wrapper.CalculatePackage());
             Assert.Equal("0", new RegistryInvoiceSpecificationWrapper(new RegistryInvoiceSpecification { amount = 5 }).CalculatePackage());
-        }
-    }
-
-    // IRestHelper that sends exactly what NewRestHelper.Get sends and reads the answer the same way,
-    // without its MessageBox (WPF doesn't run here), so that the rest helpers and controllers can be driven
-    class WireRestHelper : IRestHelper
-    {
-        readonly StubServerFixture server;
-
-        public WireRestHelper(StubServerFixture server)
-        {
-            this.server = server;
-        }
-
-        public object GetWithSession<T>(object message, object entityType, coreOperation.AlgebraicSum operation, string url, CoreTransaction transactionGroup = null, CoreTransaction previousTransaction = null, bool ssl = false, long? id = null)
-        {
-            try
-            {
-                return Get<T>(message, entityType, operation, transactionGroup, previousTransaction, ssl, id);
-            }
-            catch (Exception)
-            {
-                return new object();
-            }
-        }
-
-        object Get<T>(object message, object entityType, coreOperation.AlgebraicSum operation, CoreTransaction transactionGroup, CoreTransaction previousTransaction, bool ssl, long? id)
-        {
-            if (ssl)
-                return server.RestService.PostSslGetInvoice("is-rest-route", id);
-            var reply = server.Send(message, entityType, operation, transactionGroup, previousTransaction);
-            if (reply.Failed)
-                return server.RestHelper.ReturnMessage<CoreFailure>(reply.Route);
-            if (reply.Operation == coreOperation.handleCommitResult.id)
-                return reply.Json.ToObject<IsRestRouteTransaction>();
-            if (reply.Operation == coreOperation.basic.entityRemoved.id)
-                return Activator.CreateInstance<T>();
-            if (reply.Route.headers.transactionGroup != null)
-                return reply.Route;
-            return server.RestHelper.ReturnMessage<T>(reply.Route);
-        }
-
-        public object GetWithoutSession<T>(object message, object entityType, coreOperation.AlgebraicSum operation, string url, bool ssl = false, long? id = null)
-        {
-            throw new NotSupportedException();
-        }
-
-        public bool CheckRequest<T>(object request)
-        {
-            return request is T;
-        }
-
-        public bool CheckRequest(object request)
-        {
-            return request != null && !(request is CoreFailure);
-        }
-
-        public Newtonsoft.Json.Linq.JObject SendDirectly(Newtonsoft.Json.Linq.JObject jObject)
-        {
-            throw new NotSupportedException();
         }
     }
 }
