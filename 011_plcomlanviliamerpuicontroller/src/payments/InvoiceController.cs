@@ -34,7 +34,6 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
 
         private IRestHelper restHelper;
         private IInvoiceHelper invoiceHelper;
-        private IContractorHelper contractorHelper;
         private IOnceHelper onceHelper;
         private ILocationHelper locationHelper;
         private ICrmHelper crmHelper = new CrmHelper();
@@ -65,7 +64,6 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
         {
             this.restHelper = restHelper;
             this.invoiceHelper = invoiceHelper;
-            this.contractorHelper = contractorHelper;
             this.windowType = windowType;
             this.id = id;
             this.transactionKind = transactionKind;
@@ -163,8 +161,7 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
 
         public void AddContractor(CrmContractor contractor)
         {
-            var crmContractor = crmHelper.returnCrmContractor(contractor.id, contractorHelper) as CrmContractor;
-            invoice.contractor = crmContractor ?? contractor;
+            invoice.contractor = contractor;
             contractorModelList = crmHelper.ConvertContractors(new List<CrmContractor> { invoice.contractor });
             RefreshContractors();
         }
