@@ -1,6 +1,5 @@
 namespace pl.com.lanvilia.merp.ui.view.payments
 {
-    using FastReport;
     using pl.com.lanvilia.merp.domain.model.core;
     using pl.com.lanvilia.merp.domain.model.crm;
     using pl.com.lanvilia.merp.domain.model.registry;

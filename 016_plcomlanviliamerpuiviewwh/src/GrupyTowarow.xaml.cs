@@ -14,8 +14,6 @@ using static pl.com.lanvilia.merp.ui.helper.Helper.Enum;
 using pl.com.lanvilia.merp.ui.rest;
 using pl.com.lanvilia.merp.ui.controller.warehouse;
 using pl.com.lanvilia.merp.ui.rest.warehouse;
-using pl.com.lanvilia.merp.ui.view.crm;
-using pl.com.lanvilia.merp.ui.rest.helper;
 
 namespace pl.com.lanvilia.merp.ui.view.wh
 {

@@ -9,8 +9,6 @@ using pl.com.lanvilia.merp.ui.rest.warehouse;
 using pl.com.lanvilia.merp.ui.rest;
 using static pl.com.lanvilia.merp.ui.helper.Helper.Enum;
 using pl.com.lanvilia.merp.domain.model.warehouse;
-using pl.com.lanvilia.merp.ui.view.crm;
-using pl.com.lanvilia.merp.ui.rest.helper;
 
 namespace pl.com.lanvilia.merp.ui.view.wh
 {

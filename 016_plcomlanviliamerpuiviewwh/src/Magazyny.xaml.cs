@@ -13,9 +13,7 @@ using pl.com.lanvilia.merp.ui.view.window.@interface;
 using pl.com.lanvilia.merp.ui.controller.warehouse;
 using pl.com.lanvilia.merp.ui.rest.warehouse;
 using pl.com.lanvilia.merp.ui.rest;
-using pl.com.lanvilia.merp.ui.rest.helper;
 using static pl.com.lanvilia.merp.ui.helper.Helper.Enum;
-using pl.com.lanvilia.merp.ui.view.crm;
 
 namespace pl.com.lanvilia.merp.ui.view.wh
 {
