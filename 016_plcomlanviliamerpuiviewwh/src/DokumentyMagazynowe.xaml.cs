@@ -74,9 +74,9 @@ namespace pl.com.lanvilia.merp.ui.view.wh
 
         private void PzPrzyjecieMagazynowOnClosed(object sender, EventArgs eventArgs)
         {
-            // The grid reloads only when a document is selected. It filters by the selected
+            // The grid reloads only when a warehouse is selected. It filters by the selected
             // warehouse's id, placed as the source warehouse.
-            if (documentsWarehouseController.SelectedDocument != null) documentsWarehouseController.GetDocumentsAndRefreshGrid(new WarehouseWarehouseDocument() { sourceWarehouse = new WarehouseWarehouse() { id = documentsWarehouseController.SelectedWarehouse.id } }, dataGrid1);
+            if (documentsWarehouseController.SelectedWarehouse != null) documentsWarehouseController.GetDocumentsAndRefreshGrid(new WarehouseWarehouseDocument() { sourceWarehouse = new WarehouseWarehouse() { id = documentsWarehouseController.SelectedWarehouse.id } }, dataGrid1);
         }
 
         private void WzWydanieMagazynowe_OnClick(object sender, RoutedEventArgs e)

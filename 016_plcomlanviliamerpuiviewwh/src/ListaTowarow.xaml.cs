@@ -109,7 +109,7 @@ namespace pl.com.lanvilia.merp.ui.view.wh
 
         private void RefreshDataGrid()
         {
-            goodsesController.RefreshDataGrid(dataGrid1);
+            connector.RefreshDataGrid(dataGrid1);
         }
 
         private void OpenWindow(ref Towar window, WindowTypes action, long? id)
@@ -132,10 +132,11 @@ namespace pl.com.lanvilia.merp.ui.view.wh
 
         private void DataGridKontrahenci_OnMouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            // In SELECT mode a double-click stores the selected goods id and closes the hosting
-            // window so the caller can read the choice; otherwise it opens a Towar view of the
-            // goods in the selected stock row.
-            if (windowType == WindowTypes.SELECT)
+            // In SELECT mode, and in Dodaj mode in which the invoices open this list to add a
+            // line, a double-click stores the selected goods id and closes the hosting window so
+            // the caller can read the choice; otherwise it opens a Towar view of the goods in the
+            // selected stock row.
+            if (windowType == WindowTypes.SELECT || windowType == WindowTypes.Dodaj)
             {
                 SelectedContractorId = goodsesController.SelectedGoods.id;
                 Window window = Window.GetWindow(this);

@@ -93,16 +93,17 @@ namespace pl.com.lanvilia.merp.ui.view.wh
         }
 
         /// <summary>
-        /// Opens an existing document, with the current and old document both set to the object
-        /// passed in. Edit and Show run ConvertAddresses before reading the contractor's Address,
-        /// and differ only in that Show hides Save.
+        /// Opens an existing document: the current document is the object passed in, the old one
+        /// a copy of it to compare with on save. Edit and Show run ConvertAddresses before reading
+        /// the contractor's Address, and differ only in that Show hides Save.
         /// </summary>
         public PzPrzyjecieMagazynow(WarehouseWarehouseDocument warehouseWarehouseDocument, WindowTypes windowType, bool debugMode = false)
         {
             this.windowType = windowType;
             startPZ(debugMode);
             adoptionWarehouseController.WarehouseWarehouseDocument = warehouseWarehouseDocument;
-            adoptionWarehouseController.OldWarehouseWarehouseDocument = warehouseWarehouseDocument;
+            adoptionWarehouseController.OldWarehouseWarehouseDocument = DeepCopy.Clone(warehouseWarehouseDocument);
+            adoptionWarehouseController.SelectedWarehouse = adoptionWarehouseController.Warehouses.Find(w => w.id == warehouseWarehouseDocument.sourceWarehouse.id);
             if (windowType == WindowTypes.Add)
             {
                 buttonSave.Visibility = Visibility.Visible;

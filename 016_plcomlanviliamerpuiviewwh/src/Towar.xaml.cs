@@ -53,7 +53,7 @@ namespace pl.com.lanvilia.merp.ui.view.wh
             DataContext = goodsController;
             InitializeComponent();
             // Hidden, unlike Collapsed, keeps the button's layout space.
-            if (Equals(rodzaj, WindowTypes.Edit))
+            if (Equals(rodzaj, WindowTypes.Show))
                 buttonZapisz.Visibility = Visibility.Hidden;
 
         }

@@ -107,7 +107,9 @@ namespace pl.com.lanvilia.merp.ui.view.wh
         /// </returns>
         public object ReturnSelectedRow<T>()
         {
-            // The result depends only on SelectedGoodsId, not on the type argument.
+            // The result depends only on SelectedGoodsId, not on the type argument; a negative
+            // id (the list closed without a choice) gives null.
+            if (SelectedGoodsId < 0) return null;
             return goodsHelper.GetBlWarehouseGiveMeGoods(SelectedGoodsId);
         }
 

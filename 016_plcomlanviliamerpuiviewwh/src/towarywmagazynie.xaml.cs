@@ -113,6 +113,7 @@ namespace pl.com.lanvilia.merp.ui.view.wh
         
         public object ReturnSelectedRow<T>()
         {
+            if (SelectedGoodsId < 0) return null;
             return goodsHelper.GetBlWarehouseGiveMeGoods(SelectedGoodsId);
         }
 

@@ -270,10 +270,10 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
                 }
                 else if (windowsType == WindowTypes.UPGRADE)
                 {
-                if (oldWarehouseWarehouseDocument.sourceWarehouse.Id != warehouseWarehouseDocument.sourceWarehouse.Id)
+                if (oldWarehouseWarehouseDocument.sourceWarehouse.Id != selectedWarehouse.Id)
                 {
                     warehouseWarehouseDocument.sourceWarehouse = new WarehouseWarehouse { 
-                        id = oldWarehouseWarehouseDocument.sourceWarehouse.Id
+                        id = selectedWarehouse.Id
                     };
                 }
                 else
@@ -297,7 +297,7 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
                 {
                     warehouseWarehouseDocument.contractor =new CrmContractor
                     {
-                        id = oldWarehouseWarehouseDocument.contractor.id
+                        id = warehouseWarehouseDocument.contractor.id
                     };
                 }
                 else
