@@ -1,6 +1,5 @@
 using System;
 using pl.com.lanvilia.merp.domain.model.warehouse;
-using pl.com.lanvilia.merp.ui.controller.audit;
 using pl.com.lanvilia.merp.ui.helper;
 using pl.com.lanvilia.merp.ui.rest;
 using pl.com.lanvilia.merp.ui.rest.warehouse;
@@ -45,17 +44,13 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
         {
             try
             {
-                bool result = false;
                 if (windowType == Helper.Enum.WindowTypes.Add)
-                    result = restHelper.CheckRequest<warehouseAssortmentGroup.AlgebraicProduct>(assortmentGroupHelper.AddAssortmentGroup(AssortmentGroup));
+                    return restHelper.CheckRequest<warehouseAssortmentGroup.AlgebraicProduct>(assortmentGroupHelper.AddAssortmentGroup(AssortmentGroup));
                 else if (windowType == Helper.Enum.WindowTypes.Edit)
-                    result = restHelper.CheckRequest<warehouseAssortmentGroup.AlgebraicProduct>(assortmentGroupHelper.ChangeAssortmentGroup(AssortmentGroup));
+                    return restHelper.CheckRequest<warehouseAssortmentGroup.AlgebraicProduct>(assortmentGroupHelper.ChangeAssortmentGroup(AssortmentGroup));
                 else if (windowType == Helper.Enum.WindowTypes.Delete)
-                    result = restHelper.CheckRequest<warehouseAssortmentGroup.AlgebraicProduct>(assortmentGroupHelper.DeleteAssortmentGroup(id));
-                // grupy w pamięci sesji (lista w oknie towaru)
-                if (result)
-                    new SessionController().UpdateAssortmentGroups();
-                return result;
+                    return restHelper.CheckRequest<warehouseAssortmentGroup.AlgebraicProduct>(assortmentGroupHelper.DeleteAssortmentGroup(id));
+                return false;
             }
             catch (Exception e)
             {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Controls;
 using pl.com.lanvilia.merp.domain.model.warehouse;
+using pl.com.lanvilia.merp.ui.controller.audit;
 using pl.com.lanvilia.merp.ui.rest;
 using pl.com.lanvilia.merp.ui.rest.warehouse;
 
@@ -58,6 +59,8 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
         {
             GetAssortmentGroups();
             dataGrid.ItemsSource = assortmentGroups;
+            // grupy w pamięci sesji (lista w oknie towaru)
+            new SessionController().UpdateAssortmentGroups();
         }
     }
 }
