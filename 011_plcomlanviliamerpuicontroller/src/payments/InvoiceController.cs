@@ -351,6 +351,8 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
 
         private void SetValues(RegistryInvoice registryInvoice)
         {
+            foreach (var specification in registryInvoice.invoiceSpecifications)
+                specification.grossValue = BigInteger.Parse(new RegistryInvoice { invoiceType = registryInvoice.invoiceType, invoiceSpecifications = new List<RegistryInvoiceSpecification> { specification } }.NetPriceSumGross);
             registryInvoice.netValue = BigInteger.Parse(registryInvoice.NetPriceSum);
             registryInvoice.grossValue = BigInteger.Parse(registryInvoice.NetPriceSumGross);
             registryInvoice.vatValue = registryInvoice.grossValue - registryInvoice.netValue;
