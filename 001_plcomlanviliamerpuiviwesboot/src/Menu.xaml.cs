@@ -69,7 +69,8 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
         }
 
         private void MenuItemFakturaKorygująca_OnClick(object sender, RoutedEventArgs e) {
-            Grid1.Children.Clear();
+            var dokumentySprzedazy = new DokumentySprzedazy(registryInvoiceKind.fk, registryTransactionKind.sale, debugMode);
+            generateView(dokumentySprzedazy);
         }
 
         private void MenuItemNotaKorygująca_OnClick(object sender, RoutedEventArgs e) {
@@ -92,7 +93,8 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
         }
 
         private void MenuItemZakupFakturaKorygująca_OnClick(object sender, RoutedEventArgs e) {
-            Grid1.Children.Clear();
+            var dokumentySprzedazy = new DokumentySprzedazy(registryInvoiceKind.fk, registryTransactionKind.buy, debugMode);
+            generateView(dokumentySprzedazy);
         }
 
         private void MenuItemZakupNotaKorygująca_OnClick(object sender, RoutedEventArgs e) {

@@ -50,6 +50,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
             this.DataContext = invoicesController;
             InitializeComponent();
+            comboBoxInvoiceType.SelectedIndex = Equals(invoiceKind, registryInvoiceKind.fk) ? 1 : 0;
         }
 
         private void buttonNew_Click(object sender, RoutedEventArgs e)
