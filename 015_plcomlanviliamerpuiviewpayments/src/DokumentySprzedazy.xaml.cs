@@ -50,6 +50,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
             this.DataContext = invoicesController;
             InitializeComponent();
+            comboBoxInvoiceType.SelectedIndex = Equals(invoiceKind, registryInvoiceKind.fk) ? 1 : 0;
         }
 
         private void buttonNew_Click(object sender, RoutedEventArgs e)
@@ -62,7 +63,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
             if (invoicesController.SelectedInvoice != null && invoicesController.SelectedInvoice.id != null)
             {
                 //if faktura jest typu fa
-                if (!Equals(invoicesController.SelectedInvoice.invoiceType.invoiceKind, registryInvoiceKind.fv))
+                if (Equals(invoicesController.SelectedInvoice.invoiceType.invoiceKind, registryInvoiceKind.fv))
                     OpenWindow(ref InvoiceEdit, WindowTypes.Edit, invoicesController.SelectedInvoice.id);
 
                 else
@@ -172,6 +173,8 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         private void comboBoxInvoiceType_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (dataGrid1 == null)
+                return;
             invoicesController.GetInvoices(comboBoxInvoiceType.SelectedIndex == 0 ? registryInvoiceKind.fv : registryInvoiceKind.fk, transactionKind);
             invoicesController.RefreshDataGrid(dataGrid1, comboBoxInvoiceType.SelectedIndex == 0 ? registryInvoiceKind.fv : registryInvoiceKind.fk, transactionKind);
         }
