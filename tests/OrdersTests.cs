@@ -1,7 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
-using Newtonsoft.Json.Linq;
 using pl.com.lanvilia.merp.domain.model.core;
 using pl.com.lanvilia.merp.domain.model.crm;
 using pl.com.lanvilia.merp.domain.model.sale;
@@ -20,23 +17,6 @@ namespace pl.com.lanvilia.merp.tests
         public OrdersTests(StubServerFixture server)
         {
             this.server = server;
-        }
-
-        // the controllers' IRestHelper, sending through the fixture (NewRestHelper.Get<T> names MessageBox)
-        class ServerRestHelper : IRestHelper
-        {
-            readonly StubServerFixture server;
-            public ServerRestHelper(StubServerFixture server) { this.server = server; }
-
-            public object GetWithSession<T>(object message, object entityType, coreOperation.AlgebraicSum operation, string url, [Optional] CoreTransaction transactionGroup, [Optional] CoreTransaction previousTransaction, [Optional] bool ssl, [Optional] long? id)
-            {
-                return server.Send(message, entityType, operation, transactionGroup, previousTransaction).ReturnMessage<T>(server.RestHelper);
-            }
-
-            public object GetWithoutSession<T>(object message, object entityType, coreOperation.AlgebraicSum operation, string url, [Optional] bool ssl, [Optional] long? id) { throw new NotSupportedException(); }
-            public bool CheckRequest<T>(object request) { return request is T; }
-            public bool CheckRequest(object request) { throw new NotSupportedException(); }
-            public JObject SendDirectly(JObject jObject) { throw new NotSupportedException(); }
         }
 
         static WarehouseGoods Goods(string name, long registrationPrice)
@@ -64,7 +44,7 @@ namespace pl.com.lanvilia.merp.tests
             var toSupplier = CreateOrder("ZD/1", saleOrderKind.zamD, new SaleOrderSpecification { goods = Goods("Towar ZD", 3), orderedAmount = 1 });
 
             // OrdersFromCustomersController → OrderFromCustomerHelper.GetOrdersFromCustomers(new SaleOrder())
-            var controller = new OrdersFromCustomersController(new ServerRestHelper(server));
+            var controller = new OrdersFromCustomersController(new TestRestHelper(server));
             var customer = controller.SaleOrders.Find(o => o.id == fromCustomer.id);
             var supplier = controller.SaleOrders.Find(o => o.id == toSupplier.id);
 
@@ -77,6 +57,29 @@ namespace pl.com.lanvilia.merp.tests
             Assert.Equal("Towar ZO", line.goods.name);
             Assert.Equal(5, line.price);
             Assert.Equal("8", customer.SumPrice);
+        }
+
+        [Fact]
+        public void OrderLinesGetGoodsAvailableInTheChosenWarehouse()
+        {
+            // 3 in the first warehouse (the one getWarehouse takes), then 7 in another one
+            var goods = server.Send(Goods("Towar ZM", 2), warehouseEntityType.goods, coreOperation.basic.createEntity).ReturnMessage<WarehouseGoods>(server.RestHelper);
+            var other = server.Send(new WarehouseWarehouse { code = "MZ", name = "Magazyn zamówień" }, warehouseEntityType.warehouse, coreOperation.basic.createEntity).ReturnMessage<WarehouseWarehouse>(server.RestHelper);
+            foreach (var (warehouse, amount) in new[] { (new WarehouseWarehouse { id = 130 }, 3), (other, 7) })
+                server.Send(new WarehouseWarehouseDocument
+                {
+                    warehouseDocumentType = new WarehouseWarehouseDocumentType { id = 30 },
+                    sourceWarehouse = warehouse,
+                    warehouseDocumentSpecifications = new List<WarehouseWarehouseDocumentSpecification> { new WarehouseWarehouseDocumentSpecification { goods = goods, amount = amount } },
+                }, warehouseEntityType.warehouseDocument, coreOperation.basic.createEntity);
+            var order = CreateOrder("ZO/2", saleOrderKind.zamO, new SaleOrderSpecification { goods = goods, orderedAmount = 5 });
+
+            var controller = new OrderFromCustomerController(order, new TestRestHelper(server));
+            Assert.Equal(130, controller.Warehouse.id);
+            Assert.Contains(controller.Stocks, s => s.goods.id == goods.id);
+            Assert.All(controller.Stocks, s => Assert.Equal(130, s.warehouse.id));
+            Assert.Equal("3", order.orderSpecifications[0].AmountGoods);
+            Assert.Equal("3", order.orderSpecifications[0].Realization);
         }
 
         [Fact]

@@ -14,6 +14,7 @@ namespace pl.com.lanvilia.merp.ui.view.sale
         private IRestHelper restHelper;
 
         private OrdersFromCustomersController ordersFromCustomersController;
+        private OrderFromCustomerController orderFromCustomerController;
 
         public ZamowieniaDoKlientow()
         {
@@ -27,6 +28,16 @@ namespace pl.com.lanvilia.merp.ui.view.sale
 
             this.DataContext = ordersFromCustomersController;
             InitializeComponent();
+        }
+
+        private void dataGrid1_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            // pozycje wybranego zamówienia z ilością towaru dostępną w magazynie
+            if (ordersFromCustomersController.SelectedSaleOrder != null)
+            {
+                orderFromCustomerController = new OrderFromCustomerController(ordersFromCustomersController.SelectedSaleOrder, restHelper);
+                dataGrid2.ItemsSource = orderFromCustomerController.SaleOrder.orderSpecifications;
+            }
         }
     }
 }
