@@ -32,21 +32,7 @@ namespace pl.com.lanvilia.merp.tests
         {
             this.server = server;
             rest = new TestRestHelper(server);
-            // słowniki sesji, które SessionController czyta z pamięci podręcznej
-            Cache.SessionCache.TryAdd("coreUnitOfMeasure", List<coreUnitOfMeasure.AlgebraicProduct>(coreEntityType.unitOfMeasure));
-            Cache.SessionCache.TryAdd("warehouseAssortmentGroup", List<warehouseAssortmentGroup.AlgebraicProduct>(warehouseEntityType.assortmentGroup));
-            Cache.SessionCache.TryAdd("coreCurrency", List<coreCurrency.AlgebraicProduct>(coreEntityType.currency));
-            Cache.SessionCache.TryAdd("corePaymentForm", List<corePaymentForm.AlgebraicProduct>(coreEntityType.paymentForm));
-            Cache.SessionCache.TryAdd("corePriceKind", List<corePriceKind.AlgebraicProduct>(coreEntityType.priceKind));
-            Cache.SessionCache.TryAdd("coreVatRate", List<coreVatRate.AlgebraicProduct>(coreEntityType.vatRate));
-            Cache.SessionCache.TryAdd("warehouseWarehouseDocumentType", List<WarehouseWarehouseDocumentType>(warehouseEntityType.warehouseDocumentType));
-            Cache.SessionCache.TryAdd("registryInvoiceType", List<RegistryInvoiceType>(registryEntityType.invoiceType));
-            Cache.SessionCache.TryAdd("warehouseWarehouseType", List<warehouseWarehouseType.AlgebraicProduct>(warehouseEntityType.warehouseType));
-        }
-
-        List<T> List<T>(object entityType)
-        {
-            return server.Send(null, entityType, coreOperation.basic.giveMeEntities).ReturnMessage<List<T>>(server.RestHelper);
+            server.LoadSessionCache();
         }
 
         static readonly RegistryInvoiceType SaleFv = new RegistryInvoiceType { id = 40 }, BuyFv = new RegistryInvoiceType { id = 41 }, SaleFk = new RegistryInvoiceType { id = 42 };

@@ -5,9 +5,12 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using pl.com.lanvilia.merp.domain.model.auth;
 using pl.com.lanvilia.merp.domain.model.core;
+using pl.com.lanvilia.merp.domain.model.registry;
+using pl.com.lanvilia.merp.domain.model.warehouse;
 using pl.com.lanvilia.merp.ui.cache;
 using pl.com.lanvilia.merp.ui.helper;
 using pl.com.lanvilia.merp.ui.rest;
+using pl.com.lanvilia.merp.ui.rest.auth;
 using pl.com.lanvilia.merp.@is.rest.domain.message;
 using pl.com.lanvilia.merp.stubs.server;
 using Xunit;
@@ -48,6 +51,21 @@ namespace pl.com.lanvilia.merp.tests
         public async Task DisposeAsync()
         {
             await app.StopAsync();
+        }
+
+        // słowniki sesji, jak po zalogowaniu (SessionController); wtedy konstruktor SessionController nic nie pobiera
+        public void LoadSessionCache()
+        {
+            var session = new SessionRestHelper(new TestRestHelper(this));
+            Cache.SessionCache["coreUnitOfMeasure"] = session.GetUnitOfMeasures(new coreUnitOfMeasure.AlgebraicProduct());
+            Cache.SessionCache["warehouseAssortmentGroup"] = session.GetAssortmentGroups(new warehouseAssortmentGroup.AlgebraicProduct());
+            Cache.SessionCache["coreCurrency"] = session.GetCurrencies(new coreCurrency.AlgebraicProduct());
+            Cache.SessionCache["corePaymentForm"] = session.GetPaymentForms(new corePaymentForm.AlgebraicProduct());
+            Cache.SessionCache["corePriceKind"] = session.GetPriceKinds(new corePriceKind.AlgebraicProduct());
+            Cache.SessionCache["coreVatRate"] = session.GetVatRates(new coreVatRate.AlgebraicProduct());
+            Cache.SessionCache["warehouseWarehouseDocumentType"] = session.GetWarehouseDocumentType(new WarehouseWarehouseDocumentType());
+            Cache.SessionCache["registryInvoiceType"] = session.GetRegistryInvoiceType(new RegistryInvoiceType());
+            Cache.SessionCache["warehouseWarehouseType"] = session.GetWarehouseTypes(new warehouseWarehouseType.AlgebraicProduct());
         }
 
         public Reply LogIn(string login, string password)

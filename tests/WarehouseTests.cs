@@ -36,22 +36,7 @@ namespace pl.com.lanvilia.merp.tests
             goodsHelper = new GoodsRestHelper(rest);
             warehousesHelper = new WarehousesRestHelper(rest);
             documentsHelper = new DocumentsHelper(rest);
-            LoadSessionCache();
-        }
-
-        // słowniki sesji, jak po zalogowaniu (SessionController); wtedy konstruktor SessionController nic nie pobiera
-        void LoadSessionCache()
-        {
-            var session = new SessionRestHelper(rest);
-            Cache.SessionCache["coreUnitOfMeasure"] = session.GetUnitOfMeasures(new coreUnitOfMeasure.AlgebraicProduct());
-            Cache.SessionCache["warehouseAssortmentGroup"] = session.GetAssortmentGroups(new warehouseAssortmentGroup.AlgebraicProduct());
-            Cache.SessionCache["coreCurrency"] = session.GetCurrencies(new coreCurrency.AlgebraicProduct());
-            Cache.SessionCache["corePaymentForm"] = session.GetPaymentForms(new corePaymentForm.AlgebraicProduct());
-            Cache.SessionCache["corePriceKind"] = session.GetPriceKinds(new corePriceKind.AlgebraicProduct());
-            Cache.SessionCache["coreVatRate"] = session.GetVatRates(new coreVatRate.AlgebraicProduct());
-            Cache.SessionCache["warehouseWarehouseDocumentType"] = session.GetWarehouseDocumentType(new WarehouseWarehouseDocumentType());
-            Cache.SessionCache["registryInvoiceType"] = session.GetRegistryInvoiceType(new RegistryInvoiceType());
-            Cache.SessionCache["warehouseWarehouseType"] = session.GetWarehouseTypes(new warehouseWarehouseType.AlgebraicProduct());
+            server.LoadSessionCache();
         }
 
         static corePriceKind.AlgebraicProduct PriceKind(string code)
