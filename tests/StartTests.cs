@@ -1,5 +1,7 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Resources;
 using pl.com.lanvilia.merp.domain.model.auth;
 using pl.com.lanvilia.merp.domain.model.core;
 using pl.com.lanvilia.merp.domain.model.registry;
@@ -21,14 +23,25 @@ namespace pl.com.lanvilia.merp.tests
             this.server = server;
         }
 
+        // App.xaml: StartupUri="MainWindow.xaml", which WPF looks up at the root of merp.g.resources
+        [Fact]
+        public void StartupUriFindsTheLauncher()
+        {
+            using (var stream = typeof(Helper).Assembly.GetManifestResourceStream("merp.g.resources"))
+            using (var reader = new ResourceReader(stream))
+                Assert.Contains("mainwindow.baml", reader.Cast<DictionaryEntry>().Select(e => (string)e.Key));
+        }
+
         [Fact]
         public void LogInThenLoadSessionDictionaries()
         {
             var rest = new TestRestHelper(server);
             var auth = new AuthRestHelper(rest);
             var loginUser = new CoreUser { login = "admin", password = Helper.HashSHA512.GetSha512Hash("admin") };
-            Assert.IsType<AuthSession>(auth.GetBlAuthHandleSession(loginUser));
-            Assert.IsType<CoreFailure>(auth.GetBlAuthHandleSession(new CoreUser { login = "admin", password = Helper.HashSHA512.GetSha512Hash("x") }));
+            Assert.False(string.IsNullOrEmpty(Assert.IsType<AuthSession>(auth.GetBlAuthHandleSession(loginUser)).uuid));
+            // LogowanieController shows the failure's message
+            var failure = Assert.IsType<CoreFailure>(auth.GetBlAuthHandleSession(new CoreUser { login = "admin", password = Helper.HashSHA512.GetSha512Hash("x") }));
+            Assert.False(string.IsNullOrEmpty(failure.message));
             var users = (List<CoreUser>)auth.GetUsers(new CoreUser { login = "admin" });
             Assert.Equal("admin", Assert.Single(users).login);
 

@@ -103,6 +103,7 @@ namespace pl.com.lanvilia.merp.ui.view.wh
             startPZ(debugMode);
             adoptionWarehouseController.WarehouseWarehouseDocument = warehouseWarehouseDocument;
             adoptionWarehouseController.OldWarehouseWarehouseDocument = DeepCopy.Clone(warehouseWarehouseDocument);
+            adoptionWarehouseController.StartDate = Helper.NewDateTime.ToDateTime(warehouseWarehouseDocument.date) ?? adoptionWarehouseController.StartDate;
             adoptionWarehouseController.SelectedWarehouse = adoptionWarehouseController.Warehouses.Find(w => w.id == warehouseWarehouseDocument.sourceWarehouse.id);
             if (windowType == WindowTypes.Add)
             {

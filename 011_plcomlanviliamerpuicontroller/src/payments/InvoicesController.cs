@@ -205,7 +205,7 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
                     SmtpServer.EnableSsl = Convert.ToBoolean(ConfigurationManager.AppSettings["smtpSsl"]);
 
                     var mem = new MemoryStream();
-                    var wri = new StreamWriter(mem);
+                    var wri = new StreamWriter(mem, Encoding.Unicode);
                     wri.WriteLine(Beautify(xd));
                     wri.Flush();
                     mem.Position = 0;
