@@ -149,6 +149,11 @@ namespace pl.com.lanvilia.merp.tests
             Assert.Same(email, crmHelper.ClearAdministrationAddress(addresses).Single());
             Assert.Same(addresses[0], crmHelper.ClearElectronicAddress(addresses).Single());
             Assert.Equal("00-001 Warszawa ul. Polna 1", crmHelper.ConvertContractors(new List<CrmContractor> { new CrmContractor { addresses = addresses } }).Single().Address);
+
+            // Telefon: a phone whose address has no content yet gets one of the chosen kind
+            var phone = new PhoneController(WindowTypes.Add, new PhoneModelView { PhoneAddress = new CoreAddress() });
+            phone.SelectedEnumType = coreElectronicAddressType.mobile;
+            Assert.Equal(coreElectronicAddressType.mobile, ((CoreElectronicAddress)phone.Phone.PhoneAddress.extensionContent).tpe);
         }
     }
 }

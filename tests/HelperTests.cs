@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Newtonsoft.Json.Linq;
 using pl.com.lanvilia.merp.domain.model.core;
 using pl.com.lanvilia.merp.@is.rest.domain.message;
+using pl.com.lanvilia.merp.domain.message.@is.rest.common;
+using pl.com.lanvilia.merp.ui.controller.Compare;
 using pl.com.lanvilia.merp.ui.helper;
 using pl.com.lanvilia.merp.ui.rest;
 using Xunit;
@@ -32,6 +35,10 @@ namespace pl.com.lanvilia.merp.tests
 
             var group = Route(@"{'headers':{'operation':{'id':'coreOperation.handleTransactionGroup'}},'body':{'uuid':'g1'}}");
             Assert.Equal("g1", restHelper.ReturnMessage<CoreTransaction>(group).uuid);
+
+            // RestHelper: a list as the content
+            var list = JObject.Parse("{'content':[{'id':1,'name':'szt'}]}").ToObject<IsRestCommonResponse>();
+            Assert.Equal("szt", new RestHelper(new RestService()).ReturnBlMessage<List<coreUnitOfMeasure.AlgebraicProduct>>(list)[0].name);
         }
 
         [Fact]
@@ -43,6 +50,27 @@ namespace pl.com.lanvilia.merp.tests
             Assert.Contains(new coreEntityType.AlgebraicSum { id = "coreEntityType.vatRate" }, new HashSet<Helper.AlgebraicSum> { coreEntityType.vatRate });
             Assert.True(read.IsBasic());
             Assert.False(coreOperation.beginTransactionGroup.IsBasic());
+        }
+
+        class Pozycja
+        {
+            public string nazwa;
+            public decimal cena;
+            public Pozycja pod;
+        }
+
+        [Fact]
+        public void CompareGivesChangedFields()
+        {
+            var original = new Pozycja { nazwa = "a", cena = 1, pod = new Pozycja { nazwa = "p" } };
+            var modified = new Pozycja { nazwa = "b", cena = 2, pod = new Pozycja { nazwa = "q" } };
+            var changes = Compare.IterateClass(original, modified);
+            Assert.Equal(new object[] { "b", 2m }, changes.Take(2).Select(t => t.Item2));
+            Assert.Equal("q", ((Pozycja)changes.Single(t => t.Item1.Name == "pod").Item2).nazwa);
+
+            var fields = (Pozycja)Compare.IterateFields(new Pozycja { nazwa = "a", cena = 1, pod = new Pozycja() }, new Pozycja { nazwa = "a", cena = 3 });
+            Assert.Equal((3m, (Pozycja)null), (fields.cena, fields.pod));
+            Assert.Same(modified, ((Pozycja)Compare.IterateFields(new Pozycja { pod = null }, new Pozycja { pod = modified })).pod);
         }
 
         [Fact]

@@ -110,6 +110,14 @@ namespace pl.com.lanvilia.merp.tests
             Assert.Equal(("Jan", "Nowak"), (edited.FirstName, edited.LastName));
             Assert.Equal("anowak@firma.pl", edited.AuthUserRoles.user.person.email);
             Assert.Equal(new[] { "Księgowość" }, edited.ListAuthModelViews.Where(r => r.IsChecked).Select(r => r.Name));
+
+            // a user whose person has no e-mail address opens for edit with its roles
+            var person = (CorePerson)auth.AddBlAuthHandlePerson(new CorePerson { firstName = "Ewa", lastName = "Zając" });
+            var user = (CoreUser)auth.AddBlAuthHandleUser(new CoreUser { login = "ezajac", person = new CorePerson { id = person.id } });
+            var userRoles = (AuthUserRoles)auth.AddBlAuthHandleUserRoles(new AuthUserRoles { user = new CoreUser { id = user.id }, roles = new List<AuthRole> { new AuthRole { id = magazyn } } });
+            var noAddress = new UserController(auth, rest, WindowTypes.EDIT, userRoles.id);
+            Assert.Equal(new[] { "Magazyn" }, noAddress.ListAuthModelViews.Where(r => r.IsChecked).Select(r => r.Name));
+            Assert.NotNull(noAddress.alfrescoController);
         }
 
         [Fact]

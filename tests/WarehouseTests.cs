@@ -14,6 +14,7 @@ using pl.com.lanvilia.merp.ui.rest.auth;
 using pl.com.lanvilia.merp.ui.rest.crm;
 using pl.com.lanvilia.merp.ui.rest.warehouse;
 using pl.com.lanvilia.merp.ui.rest.warehouse.documents;
+using pl.com.lanvilia.merp.ui.view.model.warehouse;
 using Xunit;
 using static pl.com.lanvilia.merp.ui.helper.Helper.Enum;
 
@@ -122,6 +123,21 @@ namespace pl.com.lanvilia.merp.tests
             // TowaryIUslugi → Usuń
             Assert.True(new GoodsController(rest, goodsHelper, WindowTypes.Delete, created.id).GoodsDo());
             Assert.IsType<CoreFailure>(goodsHelper.GetBlWarehouseGiveMeGoods(created.id));
+
+            // TowaryIUslugi's filter after a list the server refused: no goods rather than a crash
+            var session = Cache.SessionCache["session"];
+            Cache.SessionCache["session"] = new pl.com.lanvilia.merp.domain.model.auth.AuthSession { uuid = "nieznana" };
+            GoodsesController refused;
+            try
+            {
+                refused = new GoodsesController(rest, new GoodsesRestHelper(rest));
+            }
+            finally
+            {
+                Cache.SessionCache["session"] = session;
+            }
+            refused.SelectedFind = "Nazwa";
+            Assert.Empty(refused.Search("Tow"));
         }
 
         [Fact]
@@ -289,6 +305,7 @@ namespace pl.com.lanvilia.merp.tests
                 new WarehouseWarehouseDocumentPosition { id = 9, buyPrice = 500 }, new WarehouseWarehouseDocumentPosition { id = 4, buyPrice = 300 },
             };
             Assert.Equal(500, new WarehouseWarehouseDocument { warehouseDocumentSpecifications = new List<WarehouseWarehouseDocumentSpecification> { line } }.SumPrice);
+            Assert.Equal(("", ""), (new DocumentsModelView(1, "Towar", "TW", 2, null).Price, new DocumentsModelView(1, "Towar", "TW", 2, null).NetValue));
 
             // SetOnlyId keeps only ids in a stock filter
             var filter = new WarehouseStock { warehouse = new WarehouseWarehouse { id = 5, name = "X" }, goods = new WarehouseGoods { areGoods = true } };

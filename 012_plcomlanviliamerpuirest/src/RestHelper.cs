@@ -37,7 +37,7 @@ namespace pl.com.lanvilia.merp.ui.rest
 
         public T ReturnBlMessage<T>(IsRestCommonResponse jObject)
         {
-            return ((JObject)jObject.content).ToObject<T>();
+            return ((JToken)jObject.content).ToObject<T>();
         }
         
         public IsRestCommonRequestWithSession CreateIsRestCommonRequestWithSession()

@@ -19,7 +19,7 @@ namespace pl.com.lanvilia.merp.ui.view.model.warehouse
             this.Symbol = symbol;
             this.Amount = amount.ToString();
             this.Price = price.ToString();
-            this.NetValue = (amount * (double)price.Value).ToString();
+            this.NetValue = (amount * (double?)price).ToString();
         }
 
          public void updateNetValue()

@@ -22,15 +22,15 @@ namespace pl.com.lanvilia.merp.ui.controller.Compare
                            BindingFlags.Public |
                            BindingFlags.NonPublic);
 
-            var primitives = fiArray.Where(t => t.GetType().IsPrimitive || t.GetType() == typeof(string)).ToList();
-            var classes = fiArray.Where(t => t.GetType().IsClass && !t.GetType().IsAssignableFrom(typeof(IList))).ToList();
+            var primitives = fiArray.Where(t => t.FieldType.IsValueType || t.FieldType == typeof(string)).ToList();
+            var classes = fiArray.Where(t => t.FieldType.IsClass && t.FieldType != typeof(string) && !typeof(IList).IsAssignableFrom(t.FieldType)).ToList();
             var primitivesList = primitives.Select(fi => IterateSimpleType(fi, fi.GetValue(original), fi.GetValue(modified)))
                 .Where(t => t != null)
                 .ToList();
             var classesList = classes.Select(fi => new {fi, result = IterateClass(fi.GetValue(original), fi.GetValue(modified))})
                 .Select(t => t.result == null || !t.result.Any()
                     ? null
-                    : new Tuple<FieldInfo, object>(t.fi, CreateObject(t.result, t.fi.GetType())))
+                    : new Tuple<FieldInfo, object>(t.fi, CreateObject(t.result, t.fi.FieldType)))
                 .Where(t => t!=null)
                 .ToList();
             primitivesList.AddRange(classesList);
@@ -54,6 +54,8 @@ namespace pl.com.lanvilia.merp.ui.controller.Compare
 
         public static object IterateFields(object original, object modified)
         {
+            if (original == null || modified == null)
+                return modified;
            var fiArray = original.GetType().GetFields(BindingFlags.Instance |
                            BindingFlags.Public |
                            BindingFlags.NonPublic);
@@ -83,7 +85,7 @@ namespace pl.com.lanvilia.merp.ui.controller.Compare
                 }
                 if (!Equals(fiArray[i].GetValue(original), fiArray[i].GetValue(modified)))
                 {
-                    if (fiArray[i].FieldType.IsPrimitive)
+                    if (fiArray[i].FieldType.IsValueType)
                         fiArray[i].SetValue(newObject, fiArray[i].GetValue(modified));
                     else if (
                         CheckComplexType(fiArray[i].GetValue(modified)) ||
@@ -126,6 +128,8 @@ namespace pl.com.lanvilia.merp.ui.controller.Compare
 
         static string CutName(string name)
         {
+            if (name.IndexOf('>') < 0)
+                return name;
             name = name.Substring(1);
             name = name.Substring(0, name.IndexOf('>'));
             return name;

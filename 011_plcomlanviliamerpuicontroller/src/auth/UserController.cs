@@ -66,7 +66,7 @@ namespace pl.com.lanvilia.merp.ui.controller.auth
 
                     if (authUserRoles.user.person == null)
                         authUserRoles.user.person = new CorePerson();
-                    else
+                    else if (authUserRoles.user.person.addresses != null && authUserRoles.user.person.addresses.Any())
                         authUserRoles.user.person.email = returnAddress(authUserRoles.user.person.addresses[0]).number;
 
                     editAuthUserRoles = DeepCopy.Clone(authUserRoles);
@@ -427,7 +427,7 @@ namespace pl.com.lanvilia.merp.ui.controller.auth
 
             List<AuthRole> list = GetAuthPrivileges();
 
-            foreach (AuthRole authRole in list)
+            foreach (AuthRole authRole in list ?? new List<AuthRole>())
             {
                 AuthModelView authModelView = new AuthModelView(authRole.id, authRole.name, authRole.privileges, false);
 

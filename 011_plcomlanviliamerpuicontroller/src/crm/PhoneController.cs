@@ -34,7 +34,7 @@ namespace pl.com.lanvilia.merp.ui.controller.crm
 
         public coreElectronicAddressType.AlgebraicSum SelectedEnumType
         {
-            get { return phone.PhoneAddress != null ? ((CoreElectronicAddress)phone.PhoneAddress.extensionContent).tpe : coreElectronicAddressType.phone; }
+            get { return phone.PhoneAddress != null && phone.PhoneAddress.extensionContent != null ? ((CoreElectronicAddress)phone.PhoneAddress.extensionContent).tpe : coreElectronicAddressType.phone; }
             set
             {
                 CreateAdress();

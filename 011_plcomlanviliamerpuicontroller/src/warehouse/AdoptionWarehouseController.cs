@@ -230,6 +230,11 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
                 System.Windows.MessageBox.Show("Wybierz towar");
                 return false;
             }
+            else if (this.selectedWarehouse == null)
+            {
+                System.Windows.MessageBox.Show("Wybierz magazyn");
+                return false;
+            }
             foreach (WarehouseWarehouseDocumentSpecification specification in this.warehouseWarehouseDocument.warehouseDocumentSpecifications)
             {
                 List<WarehouseWarehouseDocumentPosition> warehouseWarehouseDocumentPositions = new List<WarehouseWarehouseDocumentPosition>();

@@ -229,7 +229,7 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
         }
         public void RecalculatePrice(string price = null)
         {
-            if (!String.IsNullOrEmpty(price))
+            if (!String.IsNullOrEmpty(price) && long.TryParse(price, out _))
             {
                 long? nettoPriceSpec = Convert.ToInt64(price);
                 if (!String.IsNullOrEmpty(price))

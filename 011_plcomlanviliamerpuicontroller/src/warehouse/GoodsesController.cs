@@ -15,7 +15,7 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
         WarehouseGoods selectedGoods = new WarehouseGoods();
         private List<string> find = new List<string>() { "Symbol", "Nazwa" };
         private string selectedFind;
-        private List<WarehouseGoods> constantGoodses;
+        private List<WarehouseGoods> constantGoodses = new List<WarehouseGoods>();
         private List<WarehouseGoods> goodses = new List<WarehouseGoods>();
         public GoodsesController(IRestHelper restHelper,IGoodsesHelper goodsesHelper)
         {
