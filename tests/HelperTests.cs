@@ -43,6 +43,13 @@ namespace pl.com.lanvilia.merp.tests
             Assert.Contains(new coreEntityType.AlgebraicSum { id = "coreEntityType.vatRate" }, new HashSet<Helper.AlgebraicSum> { coreEntityType.vatRate });
             Assert.True(read.IsBasic());
             Assert.False(coreOperation.beginTransactionGroup.IsBasic());
+
+            // ids found through the maps, as the server sends them
+            foreach (var type in new[] { coreEntityType.counter, coreEntityType.numberDefinition, coreEntityType.price, coreEntityType.paymentForm })
+                Assert.Same(type, coreEntityType.map[type.id]);
+            Assert.Same(coreEntityType.bank, coreEntityType.map["coreEntityType.bank"]);
+            Assert.Same(coreRouteMode.request, coreRouteMode.map["coreRouteMode.request"]);
+            Assert.Same(coreFailureCode.@internal, coreFailureCode.map["coreFailureCode.internal"]);
         }
 
         [Fact]

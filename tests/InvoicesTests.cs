@@ -211,5 +211,19 @@ namespace pl.com.lanvilia.merp.tests
             Assert.Equal("3", wrapper.CalculatePackage());
             Assert.Equal("0", new RegistryInvoiceSpecificationWrapper(new RegistryInvoiceSpecification { amount = 5 }).CalculatePackage());
         }
+
+        [Fact]
+        public void RegistrationDateClearsAndAnInvoiceWithoutLinesKeepsOnlyIds()
+        {
+            var invoice = new RegistryInvoice { DateTimeOfRegistration = new DateTime(2031, 3, 14), contractor = new CrmContractor { id = 3, name = "X" } };
+            invoice.DateTimeOfRegistration = null;
+            Assert.Equal(((string)null, (long?)null, (long?)null), (invoice.dateOfRegistration, invoice.accountingYear, invoice.accountingMonth));
+            invoice.SetOnlyId();
+            Assert.Equal((3L, (string)null), (invoice.contractor.id.Value, invoice.contractor.name));
+
+            // exchange rates of a foreign-currency invoice keep their fractions
+            var rate = JObject.Parse("{'rate':4.2512,'buyRate':4.2,'saleRate':4.3}").ToObject<CoreExchangeRate>();
+            Assert.Equal("4.2512 4.2 4.3", string.Join(" ", new[] { "rate", "buyRate", "saleRate" }.Select(k => (string)JObject.FromObject(rate)[k])));
+        }
     }
 }

@@ -288,7 +288,14 @@ namespace pl.com.lanvilia.merp.tests
             {
                 new WarehouseWarehouseDocumentPosition { id = 9, buyPrice = 500 }, new WarehouseWarehouseDocumentPosition { id = 4, buyPrice = 300 },
             };
-            Assert.Equal(500, new WarehouseWarehouseDocument { warehouseDocumentSpecifications = new List<WarehouseWarehouseDocumentSpecification> { line } }.SumPrice);
+            var unpriced = new WarehouseWarehouseDocumentSpecification { goods = new WarehouseGoods { prices = new List<CorePrice>() }, amount = 2, PriceType = corePriceType.registration, warehouseDocumentPositions = new List<WarehouseWarehouseDocumentPosition>() };
+            Assert.Equal(500, new WarehouseWarehouseDocument { warehouseDocumentSpecifications = new List<WarehouseWarehouseDocumentSpecification> { line, unpriced } }.SumPrice);
+            Assert.Null(unpriced.NetValue);
+            Assert.Equal("", unpriced.goods.PriceBrutto);
+
+            // transfers keep the issued amount under its own name
+            var transfers = Newtonsoft.Json.Linq.JObject.Parse("{'expenditureAmount':5}").ToObject<WarehouseTransfers>();
+            Assert.Equal(5, (int)Newtonsoft.Json.Linq.JObject.FromObject(transfers)["expenditureAmount"]);
 
             // SetOnlyId keeps only ids in a stock filter
             var filter = new WarehouseStock { warehouse = new WarehouseWarehouse { id = 5, name = "X" }, goods = new WarehouseGoods { areGoods = true } };

@@ -17,7 +17,7 @@ namespace pl.com.lanvilia.merp.domain.model.core
     /// Buy rate.
     /// </summary>
     [DataMember( Name = "buyRate" ), JsonProperty( NullValueHandling = NullValueHandling.Ignore )]
-    public Nullable<BigInteger> buyRate { get; set; }
+    public Nullable<decimal> buyRate { get; set; }
     /// <summary>
     /// currency.
     /// </summary>
@@ -42,12 +42,12 @@ namespace pl.com.lanvilia.merp.domain.model.core
     /// Rate.
     /// </summary>
     [DataMember( Name = "rate" ), JsonProperty( NullValueHandling = NullValueHandling.Ignore )]
-    public BigInteger rate { get; set; }
+    public decimal rate { get; set; }
     /// <summary>
     /// Sale rate.
     /// </summary>
     [DataMember( Name = "saleRate" ), JsonProperty( NullValueHandling = NullValueHandling.Ignore )]
-    public BigInteger saleRate { get; set; }
+    public decimal saleRate { get; set; }
 
   }
 }

@@ -20,7 +20,7 @@ namespace pl.com.lanvilia.merp.domain.model.core
     {
     }
     public static AlgebraicSum address = new AlgebraicSum() { id = "coreEntityType.address" };
-    public static AlgebraicSum bank = new AlgebraicSum() { id = "coreEntityType.dank" };
+    public static AlgebraicSum bank = new AlgebraicSum() { id = "coreEntityType.bank" };
     public static AlgebraicSum budgetUnitType = new AlgebraicSum() { id = "coreEntityType.budgetUnitType" };
     public static AlgebraicSum client = new AlgebraicSum() { id = "coreEntityType.client" };
     public static AlgebraicSum counter = new AlgebraicSum() { id = "coreEntityType.counter" };
@@ -47,7 +47,7 @@ namespace pl.com.lanvilia.merp.domain.model.core
     /// <summary>
     /// Sequence of algebraic sum.
     /// </summary>
-    public static HashSet<AlgebraicSum> seq = new HashSet<AlgebraicSum>() { address, bank, budgetUnitType, client, country, currency, exchangeRate, exchangeRateTable, functionalPerson, functionalPersonRole, location, orgUnit, orgUnitLevel, person, publicFinanceSectorUnit, territorialCode, unitOfMeasure, user, vatRate, voivodeship, priceKind };
+    public static HashSet<AlgebraicSum> seq = new HashSet<AlgebraicSum>() { address, bank, budgetUnitType, client, counter, country, currency, exchangeRate, exchangeRateTable, functionalPerson, functionalPersonRole, location, numberDefinition, orgUnit, orgUnitLevel, person, publicFinanceSectorUnit, territorialCode, unitOfMeasure, user, vatRate, voivodeship, price, priceKind, paymentForm };
 
     /// <summary>
     /// Algebraic sum mapping.

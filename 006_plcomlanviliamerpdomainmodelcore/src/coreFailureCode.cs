@@ -21,7 +21,7 @@ namespace pl.com.lanvilia.merp.domain.model.core
     /// <summary>
     /// Internal error.
     /// </summary>
-    public static AlgebraicSum @internal = new AlgebraicSum() { id = "coreFailureCode.@internal" };
+    public static AlgebraicSum @internal = new AlgebraicSum() { id = "coreFailureCode.internal" };
 
     /// <summary>
     /// Sequence of algebraic sum.

@@ -16,7 +16,7 @@ namespace pl.com.lanvilia.merp.domain.model.core {
         }
         #endregion types_sum_admin
 
-        public static AlgebraicSum fireAndForget = new AlgebraicSum() { id = "coreOrgUnitLevelType.fireAndForget" }; public static AlgebraicSum publish = new AlgebraicSum() { id = "coreOrgUnitLevelType.publish" }; public static AlgebraicSum request = new AlgebraicSum() { id = "coreOrgUnitLevelType.request" }; public static AlgebraicSum response = new AlgebraicSum() { id = "coreOrgUnitLevelType.response" }; public static AlgebraicSum subscribe = new AlgebraicSum() { id = "coreOrgUnitLevelType.subscribe" };
+        public static AlgebraicSum fireAndForget = new AlgebraicSum() { id = "coreRouteMode.fireAndForget" }; public static AlgebraicSum publish = new AlgebraicSum() { id = "coreRouteMode.publish" }; public static AlgebraicSum request = new AlgebraicSum() { id = "coreRouteMode.request" }; public static AlgebraicSum response = new AlgebraicSum() { id = "coreRouteMode.response" }; public static AlgebraicSum subscribe = new AlgebraicSum() { id = "coreRouteMode.subscribe" };
         public static HashSet<AlgebraicSum> seq = new HashSet<AlgebraicSum>() { fireAndForget, publish, request, response, subscribe };
         public static Dictionary<string, AlgebraicSum> map = seq.ToDictionary(
                                                               asum => asum.id,

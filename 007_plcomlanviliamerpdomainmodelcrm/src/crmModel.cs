@@ -171,7 +171,7 @@ namespace pl.com.lanvilia.merp.domain.model.crm
             get
             {
                 if (String.IsNullOrEmpty(this.ecoInvoiceStartDate))
-                this.ecoInvoiceStartDate = Helper.NewDateTime.ToString(DateTime.Now);
+                return null;
         
                 return Helper.NewDateTime.ToDateTime(this.ecoInvoiceStartDate);
             }

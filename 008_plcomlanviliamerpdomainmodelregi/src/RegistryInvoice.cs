@@ -150,8 +150,8 @@ namespace pl.com.lanvilia.merp.domain.model.registry
             set
             {
                 dateOfRegistration = Helper.NewDateTime.ToString(value);
-                accountingYear = value.Value.Year;
-                accountingMonth = value.Value.Month;
+                accountingYear = value?.Year;
+                accountingMonth = value?.Month;
             }
         }
 
@@ -221,9 +221,9 @@ namespace pl.com.lanvilia.merp.domain.model.registry
                         foreach (var specification in invoiceSpecifications)
                         {
                             double? VAT = 23;
-                            foreach (var item in specification.warehouseDocumentSpecifications)
+                            foreach (var item in specification.warehouseDocumentSpecifications ?? new List<WarehouseWarehouseDocumentSpecification>())
                             {
-                                var vatRate = Equals(invoiceType.transactionKind, registryTransactionKind.sale) ? item.goods.saleVatRate : item.goods.buyVatRate;
+                                var vatRate = Equals(invoiceType.transactionKind, registryTransactionKind.sale) ? item.goods?.saleVatRate : item.goods?.buyVatRate;
                                 VAT = vatRate != null ? (double?)vatRate.value : 23;
                             }
                             Price = Price + (((double?)specification.netPrice * (VAT / 100)) + (double?)specification.netPrice) * specification.amount.Value;
@@ -314,7 +314,7 @@ namespace pl.com.lanvilia.merp.domain.model.registry
         {
             if (contractor != null)
                 this.contractor = new CrmContractor { id = contractor.id };
-            if (this.invoiceSpecifications.Any())
+            if (this.invoiceSpecifications != null && this.invoiceSpecifications.Any())
             {
                 foreach (var specifications in invoiceSpecifications)
                 {

@@ -32,7 +32,7 @@ namespace pl.com.lanvilia.merp.domain.model.warehouse
 		
 		[DataMember(Name = "expenditureAmount")]
 		[JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
-		public BigInteger? goexpenditureAmountods{ get; set; }
+		public BigInteger? expenditureAmount{ get; set; }
 		
 		[DataMember(Name = "expenditureValue")]
 		[JsonProperty(NullValueHandling = NullValueHandling.Ignore)]

@@ -74,7 +74,7 @@ namespace pl.com.lanvilia.merp.domain.model.warehouse
 				int maxOrdinalIndex = 0;
 				if(this.warehouseDocumentSpecifications != null) {
 					foreach(WarehouseWarehouseDocumentSpecification item in this.warehouseDocumentSpecifications) {
-						if(item.warehouseDocumentPositions != null) {
+						if(item.warehouseDocumentPositions != null && item.warehouseDocumentPositions.Count > 0) {
 							maxOrdinal = 0;
 							maxOrdinalIndex = 0;
 							for(int i=0; i < item.warehouseDocumentPositions.Count; ++i) {

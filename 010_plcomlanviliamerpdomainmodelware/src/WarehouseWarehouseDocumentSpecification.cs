@@ -38,7 +38,7 @@ namespace pl.com.lanvilia.merp.domain.model.warehouse
 		public BigInteger? NetValue {
 			get {
 				if (priceType != null)
-					return amount * goods.CorePrice.price;
+					return amount * goods.CorePrice?.price;
 				else
 					return 0;
 			}

@@ -173,7 +173,7 @@ namespace pl.com.lanvilia.merp.domain.model.warehouse
             get
             {
                 if (prices == null) return null;
-                return new CorePrice().ReturnPrice(prices, this.PriceType ?? corePriceType.registration)[0];
+                return new CorePrice().ReturnPrice(prices, this.PriceType ?? corePriceType.registration).FirstOrDefault();
             }
         }
         #endregion
