@@ -2,7 +2,7 @@
  * Login window. The constructor builds a chain from the REST service through the REST helper and
  * auth helper to a LogowanieController, and makes that controller the window's DataContext.
  * Clicking the login button sends the password to the controller's zaloguj. The result colours
- * both input borders. On success, this window closes and a Menu opens with the same debug flag.
+ * both input borders. On success, a Menu opens with the same debug flag and this window closes.
  */
 using System;
 using System.Drawing.Imaging;
@@ -58,9 +58,9 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
             // handed to the controller, whose boolean result drives both the colouring and the
             // navigation.
             if ( validateTextBox( logowanieController.zaloguj( textBoxHaslo.Password ) ) ) {
-                Helper.Window.CloseWindow(this);
                 var menu = new Menu(debugMode);
                 menu.Show();
+                Helper.Window.CloseWindow(this);
             }
         }
 

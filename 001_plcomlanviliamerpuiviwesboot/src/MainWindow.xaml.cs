@@ -1,9 +1,10 @@
 /*
  * Developer start window that opens other windows. The constructor configures log4net, logs
- * start-up and opens a Logowanie window with debug off. Each handler keeps at most one instance of
- * its window in a field. It creates the window when the field is null, clears the field when that
- * window starts closing, and otherwise shows and activates the existing one. The Logowanie button
- * passes the debug check box state, which is read only when a new login window is created.
+ * start-up, opens a Logowanie window with debug off and closes itself, so the application ends with
+ * its last window. Each handler keeps at most one instance of its window in a field. It creates the
+ * window when the field is null, clears the field when that window starts closing, and otherwise
+ * shows and activates the existing one. The Logowanie button passes the debug check box state,
+ * which is read only when a new login window is created.
  */
 using System.Windows;
 using System.Windows.Controls;
@@ -58,7 +59,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
             }
             logowanieOkno.Show();
             logowanieOkno.Activate();
-            this.Hide();
+            this.Close();
         }
 
         private void buttonKontrahenci_Click(object sender, RoutedEventArgs e) {

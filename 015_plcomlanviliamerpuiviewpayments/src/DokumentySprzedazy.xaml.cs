@@ -149,8 +149,6 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
             form1.Show();
             form1.Activate();
-            
-            form1.Close();
 
 
         }

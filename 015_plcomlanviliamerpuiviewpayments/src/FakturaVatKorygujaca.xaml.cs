@@ -17,6 +17,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
     using pl.com.lanvilia.merp.ui.viwes.map;
     using pl.com.lanvilia.merp.ui.viwes.window.helper;
     using System;
+    using System.Linq;
     using System.Runtime.CompilerServices;
     using System.Windows;
     using System.Windows.Controls;
@@ -98,7 +99,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         void newWindow_Closed(object sender, EventArgs e)
         {
-            var wynik = (CrmContractor)newWindow.ReturnSelectedRow<Kontrahenci>();
+            var wynik = (CrmContractor)((NoweOkno)sender).ReturnSelectedRow<Kontrahenci>();
 
             if (wynik != null)
             {
@@ -120,7 +121,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         void kontrahentWindow_Closed(object sender, EventArgs e)
         {
-            var wynik = kontrahentWindow.ReturnSelectedRow<Kontrahenci>() as CrmContractor;
+            var wynik = ((Kontrahent)sender).ReturnSelectedRow<Kontrahenci>() as CrmContractor;
 
             if (wynik != null) invoiceController.AddContractor(wynik);
         }
@@ -142,7 +143,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         void TowaryWindow_Closed(object sender, EventArgs e)
         {
-            var wynik = (WarehouseGoods)newWindow.ReturnSelectedRow<ListaTowarow>();
+            var wynik = (WarehouseGoods)((NoweOkno)sender).ReturnSelectedRow<ListaTowarow>();
             invoiceController.AddSpecification(wynik, 1, invoiceController.Invoice.contractor.priceKind);
             labelSum.Content = invoiceController.Counter;
         }
@@ -193,7 +194,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         void magazynyWindow_Closed(object sender, EventArgs e)
         {
-            WarehouseWarehouse wynik = (WarehouseWarehouse)newWindow.ReturnSelectedRow<Magazyny>();
+            WarehouseWarehouse wynik = (WarehouseWarehouse)((NoweOkno)sender).ReturnSelectedRow<Magazyny>();
 
             if (wynik != null)
             {
@@ -221,7 +222,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         private void dataGridTowary_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
-            e.Handled = !Char.IsNumber(Convert.ToChar(e.Text));
+            e.Handled = !e.Text.All(Char.IsNumber);
             base.OnPreviewTextInput(e);
         }
     }

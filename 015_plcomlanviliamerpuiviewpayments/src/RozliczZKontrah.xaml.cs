@@ -74,18 +74,20 @@ namespace pl.com.lanvilia.merp.ui.view.payments {
         //Po rozliczeniu faktury kontrahenta pobierane są ponownie
         private void Rozliczenie_Closed(object sender, System.EventArgs e)
         {
+            if (settlementsController.SelectedXContractor == null) return;
             settlementsController.getInvoicesContractor(settlementsController.SelectedXContractor.Id);
             settlementsController.RefreshInvoicesDataGrid(dataGridInvoices);
         }
 
         private void dataGridTabelaRozrahunkow_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            TB_Nazwa.Text = settlementsController.SelectedXContractor.FullName;
-            TB_Adres.Text = settlementsController.SelectedXContractor.Address;
+            TB_Nazwa.Text = settlementsController.SelectedXContractor?.FullName;
+            TB_Adres.Text = settlementsController.SelectedXContractor?.Address;
         }
 
         private void dataGridTabelaRozrahunkow_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
+            if (settlementsController.SelectedXContractor == null) return;
             settlementsController.getInvoicesContractor(settlementsController.SelectedXContractor.Id);
             settlementsController.RefreshInvoicesDataGrid(dataGridInvoices);
         }

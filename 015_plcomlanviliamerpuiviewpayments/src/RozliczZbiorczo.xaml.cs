@@ -45,9 +45,9 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         private void textBoxKwota_SelectionChanged(object sender, RoutedEventArgs e)
         {
-            if (textBoxKwota.Text != "")
+            if (int.TryParse(textBoxKwota.Text, out int kwota))
             {
-                settlementsCollectivelyController.divideMoney(Convert.ToInt32(textBoxKwota.Text));
+                settlementsCollectivelyController.divideMoney(kwota);
                 settlementsCollectivelyController.RefreshDataGrid(dataGrid1);
             }
             else {

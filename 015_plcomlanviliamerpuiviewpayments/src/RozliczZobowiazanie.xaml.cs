@@ -40,10 +40,10 @@ namespace pl.com.lanvilia.merp.ui.view.payments
         private void textBoxKwotaSplaty_SelectionChanged(object sender, RoutedEventArgs e)
         {
 
-            if (textBoxKwotaSplaty.Text!= "" ) 
+            if (long.TryParse(textBoxKwotaSplaty.Text, out long kwotaSplaty)) 
             {    
-                textBox2.Text = settlementCommitmentController.stayToPay(Convert.ToInt64(textBoxKwotaSplaty.Text)).ToString();            
-                if (Convert.ToInt32(textBoxKwota.Text) < Convert.ToInt64(textBoxKwotaSplaty.Text))
+                textBox2.Text = settlementCommitmentController.stayToPay(kwotaSplaty).ToString();            
+                if (Convert.ToInt32(textBoxKwota.Text) < kwotaSplaty)
                     textBoxKwotaSplaty.Foreground=Brushes.Red;
                 else textBoxKwotaSplaty.Foreground = Brushes.Black;
             }    

@@ -99,7 +99,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         void newWindow_Closed(object sender, EventArgs e)
         {
-            var newUserObject = (domain.model.crm.CrmContractor)newWindow.ReturnSelectedRow<view.crm.Kontrahenci>();
+            var newUserObject = (domain.model.crm.CrmContractor)((viwes.window.helper.NoweOkno)sender).ReturnSelectedRow<view.crm.Kontrahenci>();
             if (newUserObject != null)
             {                
                 invoiceController.AddContractor(newUserObject);
@@ -122,7 +122,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         void kontrahentWindow_Closed(object sender, EventArgs e)
         {
-            var newUserObject = kontrahentWindow.ReturnSelectedRow<view.crm.Kontrahenci>() as domain.model.crm.CrmContractor;
+            var newUserObject = ((view.crm.Kontrahent)sender).ReturnSelectedRow<view.crm.Kontrahenci>() as domain.model.crm.CrmContractor;
             if (newUserObject != null)
                 invoiceController.AddContractor(newUserObject);
         }
@@ -161,7 +161,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         void TowaryWindow_Closed(object sender, EventArgs e)
         {
-            var newUserObject = (domain.model.warehouse.WarehouseGoods)newWindow.ReturnSelectedRow<view.wh.ListaTowarow>();
+            var newUserObject = (domain.model.warehouse.WarehouseGoods)((viwes.window.helper.NoweOkno)sender).ReturnSelectedRow<view.wh.ListaTowarow>();
             invoiceController.AddSpecification(newUserObject, 1, invoiceController.Invoice.contractor.priceKind);
             labelSum.Content = invoiceController.Counter;
         }
@@ -213,7 +213,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         void magazynyWindow_Closed(object sender, EventArgs e)
         {
-            var newUserObject = (domain.model.warehouse.WarehouseWarehouse)newWindow.ReturnSelectedRow<view.wh.Magazyny>();
+            var newUserObject = (domain.model.warehouse.WarehouseWarehouse)((viwes.window.helper.NoweOkno)sender).ReturnSelectedRow<view.wh.Magazyny>();
             if (newUserObject != null)
             {
                 invoiceController.SetWarehouse(newUserObject);
@@ -232,7 +232,6 @@ namespace pl.com.lanvilia.merp.ui.view.payments
         {         
             if (form1 == null) { form1 = new Wydruk(invoiceController.Invoice);  form1.Closing += (s, ee) => { form1 = null; }; }
             form1.Show();form1.Activate();
-            form1.Close();
 
         }
 
@@ -244,9 +243,9 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         private void dataGridTowary_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
-            char inputResult = Convert.ToChar(e.Text);
+            string inputResult = e.Text;
 
-            if (char.IsNumber(inputResult))
+            if (inputResult.All(char.IsNumber))
                 e.Handled = false;
             else
                 e.Handled = true;
@@ -260,7 +259,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
             {
                 MessageBox.Show("Ilość opakowań: "+invoiceController.SelectedRegistryInvoiceSpecificationWrapper.CalculatePackage(), "Ilość opakowań");
             }
-            catch (Exception error) { Console.WriteLine(error); }
+            catch (Exception error) { MessageBox.Show(error.Message, "Ilość opakowań"); }
         }
     }
 }

@@ -35,7 +35,7 @@ namespace pl.com.lanvilia.merp.ui.view.wh
         public DokumentyMagazynowe([Optional]bool debugMode)
         {
             restService = new RestService();
-            restHelper = new NewRestHelper(restService);
+            restHelper = new NewRestHelper(restService, debugMode);
             documentsHelper = new DocumentsHelper(restHelper);
             warehousesHelper = new WarehousesRestHelper(restHelper);
             // InitializeComponent runs before the controller exists, so the DataContext is set on
@@ -74,9 +74,9 @@ namespace pl.com.lanvilia.merp.ui.view.wh
 
         private void PzPrzyjecieMagazynowOnClosed(object sender, EventArgs eventArgs)
         {
-            // The grid reloads only when a warehouse is selected. It filters by the selected
-            // warehouse's id, placed as the source warehouse.
-            if (documentsWarehouseController.SelectedWarehouse != null) documentsWarehouseController.GetDocumentsAndRefreshGrid(new WarehouseWarehouseDocument() { sourceWarehouse = new WarehouseWarehouse() { id = documentsWarehouseController.SelectedWarehouse.id } }, dataGrid1);
+            // The grid reloads with the selected warehouse (all warehouses when none is selected)
+            // and the type and period filters.
+            dataGrid1.ItemsSource = documentsWarehouseController.FilterDocuments();
         }
 
         private void WzWydanieMagazynowe_OnClick(object sender, RoutedEventArgs e)
@@ -127,10 +127,10 @@ namespace pl.com.lanvilia.merp.ui.view.wh
             {
                 if (MessageBox.Show("Czy napewno chcesz usunąć?", "Potwierdzenie", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                 {
-                    // After deletion by id, the grid is reloaded with the same source-warehouse
-                    // filter.
+                    // After deletion by id, the grid is reloaded with the same filters as after
+                    // the add and edit windows.
                     documentsWarehouseController.deleteDocument(documentsWarehouseController.SelectedDocument.id);
-                    documentsWarehouseController.GetDocumentsAndRefreshGrid(new WarehouseWarehouseDocument() { sourceWarehouse = new WarehouseWarehouse() { id = documentsWarehouseController.SelectedWarehouse.id } }, dataGrid1);
+                    dataGrid1.ItemsSource = documentsWarehouseController.FilterDocuments();
                 }
                 
             }

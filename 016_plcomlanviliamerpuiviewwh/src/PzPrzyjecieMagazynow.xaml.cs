@@ -149,8 +149,8 @@ namespace pl.com.lanvilia.merp.ui.view.wh
          }
 
         /// <summary>
-        /// The newWindow field is shared with the goods picker. The Closed handler reads the
-        /// selection from whatever window that field holds when it runs.
+        /// The newWindow field is shared with the goods picker, so each Closed handler reads the
+        /// selection from the window that raised it.
         /// </summary>
         private void button1_Click(object sender, RoutedEventArgs e)
         {
@@ -183,7 +183,7 @@ namespace pl.com.lanvilia.merp.ui.view.wh
         /// </summary>
         private void newWindowKontrahenci_Closed(object sender, System.EventArgs e)
         {
-            CrmContractor crmContractor = (CrmContractor)newWindow.ReturnSelectedRow<Kontrahenci>();
+            CrmContractor crmContractor = (CrmContractor)((NoweOkno)sender).ReturnSelectedRow<Kontrahenci>();
             if(crmContractor != null)
             {
                 contractorId = crmContractor.id;
@@ -199,7 +199,7 @@ namespace pl.com.lanvilia.merp.ui.view.wh
         /// </summary>
         private void newWindowTowaryIUslugi_Closed(object sender, System.EventArgs e)
         {
-            WarehouseGoods goods = (WarehouseGoods)newWindow.ReturnSelectedRow<TowaryIUslugi>();
+            WarehouseGoods goods = (WarehouseGoods)((NoweOkno)sender).ReturnSelectedRow<TowaryIUslugi>();
             if (goods != null)
             {
                 goodsId = goods.id;

@@ -121,8 +121,8 @@ namespace pl.com.lanvilia.merp.ui.view.wh
         /// </summary>
         private void TextBoxRegPrice_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
-            var tmp = System.Convert.ToChar(e.Text);
-            if (char.IsNumber(tmp))
+            var tmp = e.Text;
+            if (System.Linq.Enumerable.All(tmp, char.IsNumber))
                 e.Handled = false;
             else
                 e.Handled = true;

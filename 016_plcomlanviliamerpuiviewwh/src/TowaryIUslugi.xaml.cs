@@ -60,16 +60,18 @@ namespace pl.com.lanvilia.merp.ui.view.wh
         }
 
         /// <summary>
-        /// Edit and Show read SelectedGoods.id, so a row must be selected. All three buttons store
-        /// their window in GoodsShow.
+        /// Edit and Show read SelectedGoods.id, so with no row selected they do nothing. All three
+        /// buttons store their window in GoodsShow.
         /// </summary>
         private void buttonEdit_Click(object sender, RoutedEventArgs e)
         {
+            if (goodsesController.SelectedGoods == null) return;
             OpenWindow(ref GoodsShow, WindowTypes.Edit, goodsesController.SelectedGoods.id);
         }
 
         private void buttonShow_Click(object sender, RoutedEventArgs e)
         {
+            if (goodsesController.SelectedGoods == null) return;
             OpenWindow(ref GoodsShow, WindowTypes.Show, goodsesController.SelectedGoods.id);
         }
 
@@ -94,6 +96,7 @@ namespace pl.com.lanvilia.merp.ui.view.wh
 
         private void buttonDelete_Click(object sender, RoutedEventArgs e)
         {
+            if (goodsesController.SelectedGoods == null) return;
             goodsController = new GoodsController(restHelper, goodsHelper, WindowTypes.Delete, goodsesController.SelectedGoods.id);
             goodsController.GoodsDo();
             RefreshDataGrid();
@@ -117,7 +120,7 @@ namespace pl.com.lanvilia.merp.ui.view.wh
         {
             // Closing the host window raises its Closed event, where the opener calls
             // ReturnSelectedRow.
-            if (SelectedGoodsId != null)
+            if (SelectedGoodsId != null && goodsesController.SelectedGoods != null)
             {
                 SelectedGoodsId = goodsesController.SelectedGoods.id;
                 Window window = Window.GetWindow(this);
@@ -127,8 +130,8 @@ namespace pl.com.lanvilia.merp.ui.view.wh
 
         private void button4_Click(object sender, RoutedEventArgs e)
         {
-            // The Closing handler clears form1, so the Close below leaves it null and the next
-            // click builds a form from the current Goodses.
+            // The Closing handler clears form1, so after the print window closes the next click
+            // builds a form from the current Goodses.
             if (form1 == null)
             {
                 form1 = new Wydruk(goodsesController.Goodses);
@@ -136,7 +139,6 @@ namespace pl.com.lanvilia.merp.ui.view.wh
             }
             form1.Show();
             form1.Activate();
-            form1.Close();
         }
 
         private void TextBoxSearch_SelectionChanged(object sender, RoutedEventArgs e)

@@ -77,6 +77,7 @@ namespace pl.com.lanvilia.merp.ui.view.wh
 
         private void buttonShow_Click(object sender, RoutedEventArgs e)
         {
+            if (warehousesController.SelectedStock == null) return;
             OpenWindow(ref GoodsShow, WindowTypes.Show, warehousesController.SelectedStock.goods.id);
         }
 
@@ -154,8 +155,6 @@ namespace pl.com.lanvilia.merp.ui.view.wh
             }
             form1.Show();
             form1.Activate();
-
-            form1.Close();
         }
     }
 }

@@ -11,7 +11,7 @@ namespace pl.com.lanvilia.merp.ui.view
 {
     /// <summary>
     /// Podgląd wydruku listy (siatka z wierszami) i wydruk przez okno drukowania.
-    /// Okno drukuje przy pierwszym uaktywnieniu, bo część wołających zamyka je zaraz po Show().
+    /// Okno drukuje przy pierwszym uaktywnieniu, a podgląd zostaje otwarty do zamknięcia.
     /// </summary>
     public partial class Wydruk : Window
     {
