@@ -259,7 +259,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
             {
                 MessageBox.Show("Ilość opakowań: "+invoiceController.SelectedRegistryInvoiceSpecificationWrapper.CalculatePackage(), "Ilość opakowań");
             }
-            catch (Exception error) { MessageBox.Show(error.Message, "Ilość opakowań"); }
+            catch (Exception error) { Console.WriteLine(error); }
         }
     }
 }
