@@ -4,6 +4,7 @@
  * edits and VAT rate selections go to the controller for recalculation. Save runs the controller's
  * goods operation and closes the window, and cancel only closes it.
  */
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
@@ -121,8 +122,7 @@ namespace pl.com.lanvilia.merp.ui.view.wh
         /// </summary>
         private void TextBoxRegPrice_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
-            var tmp = e.Text;
-            if (System.Linq.Enumerable.All(tmp, char.IsNumber))
+            if (e.Text.All(char.IsNumber))
                 e.Handled = false;
             else
                 e.Handled = true;

@@ -31,7 +31,7 @@ public static class Backend
         {
             JObject reply;
             try { reply = server.Handle(Parse(await ReadBody(req)) as JObject ?? new JObject()); }
-            catch (JsonException) { reply = Server.Failure("coreFailureCode.internal", "Nieprawidłowe żądanie (błędny JSON)."); }
+            catch (JsonException) { reply = Server.Failure(Server.Internal, "Nieprawidłowe żądanie (błędny JSON)."); }
             return Results.Content(reply.ToString(Formatting.None), "application/json; charset=utf-8");
         });
 
@@ -86,7 +86,7 @@ sealed class Server
         public readonly JArray Steps = new();
     }
 
-    const string Internal = "coreFailureCode.internal";
+    public const string Internal = "coreFailureCode.internal";
     static readonly TimeSpan GroupTimeout = TimeSpan.FromMinutes(10);
 
     readonly object gate = new();

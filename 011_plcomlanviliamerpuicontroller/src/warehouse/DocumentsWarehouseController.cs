@@ -91,12 +91,6 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
             }
         }
 
-        public void GetDocumentsAndRefreshGrid(WarehouseWarehouseDocument filter, DataGrid dataGrid)
-        {
-            GetDocuments(filter);
-            dataGrid.ItemsSource = documents;
-        }
-
         public void refreshGrid(DataGrid dataGrid)
         {
             dataGrid.ItemsSource = documents;
