@@ -36,9 +36,9 @@ namespace pl.com.lanvilia.merp.ui.rest
             return jObject.ToObject<IsRestRoute>();
         }
 
-        public bool checkStatus(IsRestRoute IsRestRoute)
+        public bool checkStatus(IsRestRoute isRestRoute)
         {
-            if (((Helper.AlgebraicSum)IsRestRoute.headers.operation).id != ((Helper.AlgebraicSum)coreOperation.handleFailure).id)
+            if (isRestRoute.headers.operation.id != coreOperation.handleFailure.id)
                 return true;
 
             return false;
@@ -55,7 +55,7 @@ namespace pl.com.lanvilia.merp.ui.rest
             {
                 bool print = (!Equals(((IsRestRoute)isRestRequestMessage).headers.operation, coreOperation.basic.giveMeEntities) && !Equals(((IsRestRoute)isRestRequestMessage).headers.operation, coreOperation.basic.giveMeEntity));
 
-                bool b = true;
+                bool showInConsole = true;
                 // jeżeli to jest lista i jej typ jest AlgebraicSum lub AlgebraicProduct, to nie pokazuj w konsoli
                 if (typeof(T).IsGenericType &&
                     typeof(T).GetGenericTypeDefinition() == typeof(List<>))
@@ -63,15 +63,15 @@ namespace pl.com.lanvilia.merp.ui.rest
                     Type typeParameter = typeof(T).GetGenericArguments()[0];
 
                     if (typeParameter.Name == typeof(Helper.AlgebraicSum).Name || typeParameter.Name == typeof(Helper.AlgebraicProduct).Name)
-                        b = false;
+                        showInConsole = false;
                 }
                 // jeżeli typ jest AlgebraicSum lub AlgebraicProduct, to nie pokazuj w konsoli
                 if (typeof(T).Name == typeof(Helper.AlgebraicSum).Name || typeof(T).Name == typeof(Helper.AlgebraicProduct).Name)
-                    b = false;
+                    showInConsole = false;
 
                 JObject jObject = JObject.FromObject(isRestRequestMessage);
 
-                if (b && print)
+                if (showInConsole && print)
                 {
                     JObject loggedObject = (JObject)jObject.DeepClone();
                     JObject loggedHeaders = loggedObject["headers"] as JObject;
@@ -82,7 +82,7 @@ namespace pl.com.lanvilia.merp.ui.rest
                         typeof(T) + System.Environment.NewLine + loggedObject);
                 }
 
-                if (b && debugMode)
+                if (showInConsole && debugMode)
                     System.Windows.MessageBox.Show(jObject + "");
 
                 if (ssl)
@@ -90,40 +90,39 @@ namespace pl.com.lanvilia.merp.ui.rest
 
                 JObject SentObject = restService.PostJObject("is-rest-route", isRestRequestMessage);
 
-                if (b && print)
+                if (showInConsole && print)
                 {
                     log.Debug(System.Environment.NewLine + "Response:" + 
                         System.Environment.NewLine + SentObject);
                 }
 
-                if (!b || !print)
+                if (!showInConsole || !print)
                     log.Debug("Send Request." + typeof(T));
 
                 var response = ReturnIsRestRoute(SentObject);
 
                 if (Equals(response.headers.operation, coreOperation.handleCommitResult))
                 {
-                    if (!b || !print)
+                    if (!showInConsole || !print)
                         log.Debug("Response: Success");
                     return SentObject.ToObject<IsRestRouteTransaction>();
                 }
 
                 if (response.body == null && Equals(response.headers.operation, coreOperation.ack))
                 {
-                    if (!b || !print)
+                    if (!showInConsole || !print)
                         log.Debug("Response: Success");
                     return response;
                 }
 
                 if (checkStatus(response))
                 {
-                    if (!b || !print)
+                    if (!showInConsole || !print)
                         log.Debug("Response: Success");
 
                     if (Equals(response.headers.operation, coreOperation.basic.entityRemoved))
                     {
-                        T messageEntityRemoved = (T)Activator.CreateInstance(typeof(T));
-                        return messageEntityRemoved;
+                        return (T)Activator.CreateInstance(typeof(T));
                     }
 
                     T message = this.ReturnMessage<T>(response);
@@ -149,7 +148,7 @@ namespace pl.com.lanvilia.merp.ui.rest
 
         public IsRestRoute CreateIsRestRouteHeadersWithSession(coreOperation.AlgebraicSum operation, [Optional] CoreTransaction transactionGroup, [Optional] CoreTransaction previousTransaction)
         {
-            var session = new pl.com.lanvilia.merp.domain.model.auth.AuthSession() { uuid = ((pl.com.lanvilia.merp.domain.model.auth.AuthSession)((System.Collections.Concurrent.ConcurrentDictionary<string, object>)Cache.SessionCache)["session"]).uuid };
+            var session = new pl.com.lanvilia.merp.domain.model.auth.AuthSession() { uuid = ((pl.com.lanvilia.merp.domain.model.auth.AuthSession)Cache.SessionCache["session"]).uuid };
             
 
             return new IsRestRoute()
