@@ -2,7 +2,6 @@ using Newtonsoft.Json.Linq;
 using pl.com.lanvilia.merp.domain.message.@is.rest.common;
 using pl.com.lanvilia.merp.domain.model.core;
 using pl.com.lanvilia.merp.ui.cache;
-using pl.com.lanvilia.merp.ui.helper;
 using System;
 using System.Windows;
 
@@ -22,27 +21,27 @@ namespace pl.com.lanvilia.merp.ui.rest
             return jObject.ToObject<IsRestCommonResponse>();
         }
 
-        public CoreFailure ReturnCoreFailure(IsRestCommonResponse jObject)
+        public CoreFailure ReturnCoreFailure(IsRestCommonResponse isRestCommonResponse)
         {
-            return ((JObject)jObject.content).ToObject<CoreFailure>();
+            return ((JObject)isRestCommonResponse.content).ToObject<CoreFailure>();
         }
 
         public bool checkStatus(IsRestCommonResponse isRestCommonResponse)
         {
-            if (((Helper.AlgebraicSum)isRestCommonResponse.headers.status).id == ((Helper.AlgebraicSum)coreStatus.success).id)
+            if (isRestCommonResponse.headers.status.id == coreStatus.success.id)
                 return true;
 
             return false;
         }
 
-        public T ReturnBlMessage<T>(IsRestCommonResponse jObject)
+        public T ReturnBlMessage<T>(IsRestCommonResponse isRestCommonResponse)
         {
-            return ((JToken)jObject.content).ToObject<T>();
+            return ((JToken)isRestCommonResponse.content).ToObject<T>();
         }
         
         public IsRestCommonRequestWithSession CreateIsRestCommonRequestWithSession()
         {
-            var session = new pl.com.lanvilia.merp.domain.model.auth.AuthSession() { uuid = ((pl.com.lanvilia.merp.domain.model.auth.AuthSession)((System.Collections.Concurrent.ConcurrentDictionary<string, object>)Cache.SessionCache)["session"]).uuid };
+            var session = new pl.com.lanvilia.merp.domain.model.auth.AuthSession() { uuid = ((pl.com.lanvilia.merp.domain.model.auth.AuthSession)Cache.SessionCache["session"]).uuid };
             
 
             return new IsRestCommonRequestWithSession()
@@ -70,19 +69,14 @@ namespace pl.com.lanvilia.merp.ui.rest
         {
             try
             {
-                JObject jObject = JObject.FromObject(isRestRequestMessage);
-
                 JObject SentObject = restService.PostJObject(action, isRestRequestMessage);
                 IsRestCommonResponse response = ReturnIsRestCommonResponse(SentObject);
 
                 if (checkStatus(response))
                 {
-                    T message = this.ReturnBlMessage<T>(response);
-                    
-                    return message;
+                    return this.ReturnBlMessage<T>(response);
                 }
-                CoreFailure failure = ReturnCoreFailure(response);
-                return failure;
+                return ReturnCoreFailure(response);
             }
             catch (Exception ex)
             {
