@@ -20,7 +20,7 @@ namespace pl.com.lanvilia.merp.ui.rest
         public bool CheckRequest(object request)
         {
             if (request is CoreFailure)
-                return CheckRequest<CoreFailure>(request) && false;
+                return false;
             return request != null && request.GetType() != typeof(object);
         }
     }
