@@ -19,9 +19,9 @@ namespace pl.com.lanvilia.merp.ui.rest.crm
             return restHelper.GetWithSession<CrmBankAccount>(crmBankAccount, crmEntityType.bankAccount, coreOperation.basic.createEntity, Helper.Server.Url);
         }
 
-        public object ChangeBankAccount(CrmBankAccount crmContractor)
+        public object ChangeBankAccount(CrmBankAccount crmBankAccount)
         {
-            return restHelper.GetWithSession<CrmBankAccount>(crmContractor, crmEntityType.bankAccount, coreOperation.basic.changeEntity, Helper.Server.Url);
+            return restHelper.GetWithSession<CrmBankAccount>(crmBankAccount, crmEntityType.bankAccount, coreOperation.basic.changeEntity, Helper.Server.Url);
         }
 
         public object GetBankAccount(long? id)

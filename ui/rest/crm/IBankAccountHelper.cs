@@ -5,6 +5,6 @@ namespace pl.com.lanvilia.merp.ui.rest.crm
     public interface IBankAccountHelper
     {
         object AddBankAccount(CrmBankAccount crmBankAccount);
-        object ChangeBankAccount(CrmBankAccount crmContractor);
+        object ChangeBankAccount(CrmBankAccount crmBankAccount);
     }
 }
