@@ -17,12 +17,12 @@ namespace pl.com.lanvilia.merp.ui.controller.crm
             if (addresses != null)
             {
                 addresses.FindAll(a =>
-                ((object)a.extensionType).Equals(coreAddressExtensionType.electronic) &&
+                a.extensionType.Equals(coreAddressExtensionType.electronic) &&
                 a.extensionContent is JObject)
                 .ForEach(a => a.extensionContent = (a.extensionContent as JObject).ToObject<CoreElectronicAddress>());
 
                 addresses.FindAll(a =>
-                ((object)a.extensionType).Equals(coreAddressExtensionType.administration) &&
+                a.extensionType.Equals(coreAddressExtensionType.administration) &&
                 a.extensionContent is JObject)
                     .ForEach(a => a.extensionContent = (a.extensionContent as JObject).ToObject<CoreAdministrationAddress>());
 
@@ -38,7 +38,7 @@ namespace pl.com.lanvilia.merp.ui.controller.crm
                 return new List<CoreAddress>();
 
             return addresses.Where(a =>
-                            ((object)a.extensionType).Equals(coreAddressExtensionType.electronic))
+                            a.extensionType.Equals(coreAddressExtensionType.electronic))
                          .Select(a => a).ToList();
         }
         public List<CoreAddress> ClearElectronicAddress(List<CoreAddress> addresses)
@@ -46,7 +46,7 @@ namespace pl.com.lanvilia.merp.ui.controller.crm
             if (addresses == null)
                 return new List<CoreAddress>();
             return addresses.Where(a =>
-                ((object)a.extensionType).Equals(coreAddressExtensionType.administration))
+                a.extensionType.Equals(coreAddressExtensionType.administration))
                     .Select(a => a).ToList();
         }
         public List<CoreAddress> GetPhoneAddresses(List<CoreAddress> addresses,
@@ -57,12 +57,12 @@ namespace pl.com.lanvilia.merp.ui.controller.crm
 
            return (type == null ?
                addresses.Where(a =>
-            ((object)a.extensionType).Equals(coreAddressExtensionType.electronic) &&
-            (((object)((CoreElectronicAddress)a.extensionContent).tpe).Equals(coreElectronicAddressType.phone) ||
-            ((object)((CoreElectronicAddress)a.extensionContent).tpe).Equals(coreElectronicAddressType.mobile)))
+            a.extensionType.Equals(coreAddressExtensionType.electronic) &&
+            (((CoreElectronicAddress)a.extensionContent).tpe.Equals(coreElectronicAddressType.phone) ||
+            ((CoreElectronicAddress)a.extensionContent).tpe.Equals(coreElectronicAddressType.mobile)))
                 .Select(a => a).ToList()
-            : addresses.Where(a => ((object)a.extensionType).Equals(coreAddressExtensionType.electronic) &&
-            ((object)((CoreElectronicAddress)a.extensionContent).tpe).Equals(type))
+            : addresses.Where(a => a.extensionType.Equals(coreAddressExtensionType.electronic) &&
+            ((CoreElectronicAddress)a.extensionContent).tpe.Equals(type))
                 .Select(a => a).ToList());
         }
         private List<CoreAddress> GetAddresses(List<CoreAddress> addresses, coreAddressExtensionType.AlgebraicSum typ = null)
@@ -73,14 +73,14 @@ namespace pl.com.lanvilia.merp.ui.controller.crm
              return (typ == null
                 && addresses != null) ? addresses :
                 addresses.Where(a =>
-                ((object)a.extensionType).Equals(typ))
+                a.extensionType.Equals(typ))
             .Select(a => a).ToList();
         }
         private List<CoreAddress> CheckAddresses(List<CoreAddress> addresses,
             coreAddressExtensionType.AlgebraicSum typeMain, Object typeSecond)
         {
             CoreAddress newAdress = new CoreAddress();
-            if ((object)typeMain == (object)coreAddressExtensionType.electronic)
+            if (typeMain == coreAddressExtensionType.electronic)
             {
                 newAdress = new CoreAddress
                 {
@@ -88,7 +88,7 @@ namespace pl.com.lanvilia.merp.ui.controller.crm
                     extensionType = typeMain
                 };
             }
-            else if ((object)typeMain == (object)coreAddressExtensionType.administration)
+            else if (typeMain == coreAddressExtensionType.administration)
             {
                 newAdress = new CoreAddress
                 {
@@ -115,7 +115,7 @@ namespace pl.com.lanvilia.merp.ui.controller.crm
           List<CoreAddress> returnAddresses =  (typ == null 
     && counterparties != null) ? counterparties : 
     counterparties.Where(a =>
-    ((object)((CoreElectronicAddress)a.extensionContent).tpe).Equals(typ))
+    ((CoreElectronicAddress)a.extensionContent).tpe.Equals(typ))
 .Select(a => a).ToList();
             return CheckAddresses(returnAddresses,
                 coreAddressExtensionType.electronic, typ);
@@ -131,7 +131,7 @@ namespace pl.com.lanvilia.merp.ui.controller.crm
             List<CoreAddress> returnAddresses = (typ == null
 && counterparties != null) ? counterparties :
 counterparties.Where(a =>
-((object)((CoreAdministrationAddress)a.extensionContent).tpe).Equals(typ))
+((CoreAdministrationAddress)a.extensionContent).tpe.Equals(typ))
 .Select(a => a).ToList();
             return CheckAddresses(returnAddresses,
                 coreAddressExtensionType.administration, typ);
