@@ -2,7 +2,6 @@ using pl.com.lanvilia.merp.domain.model.core;
 using static pl.com.lanvilia.merp.ui.helper.Helper.Enum;
 using pl.com.lanvilia.merp.ui.view.model.crm;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 
 namespace pl.com.lanvilia.merp.ui.controller.crm
 {
@@ -14,7 +13,7 @@ namespace pl.com.lanvilia.merp.ui.controller.crm
         private List<coreElectronicAddressType.AlgebraicSum> enumTypes = new List<coreElectronicAddressType.AlgebraicSum>() {
             coreElectronicAddressType.phone, coreElectronicAddressType.mobile };
 
-        public PhoneController(WindowTypes windowType, [Optional] PhoneModelView phone)
+        public PhoneController(WindowTypes windowType, PhoneModelView phone = null)
         {
             this.windowType = windowType;
             if (phone != null)

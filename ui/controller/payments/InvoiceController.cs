@@ -219,7 +219,7 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
             invoice.number = number;
         }
 
-        public string GenerateInvoiceNumber(DateTime? date, [System.Runtime.InteropServices.OptionalAttribute] string number)
+        public string GenerateInvoiceNumber(DateTime? date, string number = null)
         {
             if (number != null && date != null)
                 return number + "/" + date.Value.Month + "/" + date.Value.Year;

@@ -331,7 +331,7 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
             
         }
 
-        public string GenerateDocumentNumber(DateTime? date, [System.Runtime.InteropServices.OptionalAttribute] string number)
+        public string GenerateDocumentNumber(DateTime? date, string number = null)
         {
             if (number != null && date != null)
             {
