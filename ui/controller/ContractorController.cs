@@ -95,8 +95,8 @@ namespace pl.com.lanvilia.merp.ui.controller
             extensionType = coreAddressExtensionType.administration
         };
 
-        private System.Collections.Generic.List<pl.com.lanvilia.merp.ui.view.model.crm.PhoneModelView> newPhones = new System.Collections.Generic.List<pl.com.lanvilia.merp.ui.view.model.crm.PhoneModelView>();
-        private System.Collections.Generic.List<pl.com.lanvilia.merp.ui.view.model.crm.PhoneModelView> deletedPhones = new System.Collections.Generic.List<pl.com.lanvilia.merp.ui.view.model.crm.PhoneModelView>();
+        private List<PhoneModelView> newPhones = new List<PhoneModelView>();
+        private List<PhoneModelView> deletedPhones = new List<PhoneModelView>();
 
         public ContractorController(WindowTypes windowType, long? _id, IRestHelper restHelper, IContractorHelper kontrahentHelper, IContractorsHelper kontrahenciHelper)
         {

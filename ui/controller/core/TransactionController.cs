@@ -79,7 +79,7 @@ namespace pl.com.lanvilia.merp.ui.controller.core
 
         IsRestRoute ReturnIsRestRoute(JObject jObject)
         {
-            return ((JToken)jObject).ToObject<IsRestRoute>();
+            return jObject.ToObject<IsRestRoute>();
         }
 
         public CoreTransaction GetTransactionUidd()

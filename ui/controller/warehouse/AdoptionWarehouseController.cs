@@ -188,7 +188,7 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
                     this.warehouseWarehouseDocument.warehouseDocumentSpecifications.Add(new WarehouseWarehouseDocumentSpecification()
                     {
                         goods = data as WarehouseGoods,
-                        amount = (System.Numerics.BigInteger?)1,
+                        amount = 1,
                         PriceType = this.priceType
                     });
 
@@ -393,8 +393,8 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
         }
         public long? GetCounterFromNumber(string number)
         {
-            int? indexOf = number.IndexOf('/');
-            return indexOf > 0 ? Convert.ToInt64(number.Substring(0, (int)indexOf)) : 0;
+            int indexOf = number.IndexOf('/');
+            return indexOf > 0 ? Convert.ToInt64(number.Substring(0, indexOf)) : 0;
         }
 
         

@@ -185,7 +185,7 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
                 else if (this.WindowType == Helper.Enum.WindowTypes.Change)
                 {
                     CorePrice temp = new CorePrice().ReturnPrice(this.WarehouseGoods.prices, corePriceType.registration)[0];
-                    temp.price = System.Numerics.BigInteger.Parse(this.price);
+                    temp.price = BigInteger.Parse(this.price);
                     priceController.AddOrUpdatePrice(temp);
                     WarehouseGoods.prices.Clear();
                     WarehouseGoods.prices = priceController.GetCollection();
@@ -251,7 +251,7 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
                 {
                     priceKind = priceController.GetPriceKind("det"),
                     currency = null,
-                    price = System.Numerics.BigInteger.Parse(detPriceNetto),
+                    price = BigInteger.Parse(detPriceNetto),
                     priceType = corePriceType.sale,
                     id = priceController.GetPrice(WarehouseGoods.prices, "det").id,
                     PriceVat = (double?)this.EnumSelectedVatRate.value
@@ -261,7 +261,7 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
                 {
                     priceKind = priceController.GetPriceKind("hurt"),
                     currency = null,
-                    price = System.Numerics.BigInteger.Parse(hurtPriceNetto),
+                    price = BigInteger.Parse(hurtPriceNetto),
                     priceType = corePriceType.sale,
                     id = priceController.GetPrice(WarehouseGoods.prices, "hurt").id,
                     PriceVat = (double?)this.EnumSelectedVatRate.value
@@ -271,7 +271,7 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
                 {
                     priceKind = priceController.GetPriceKind("spec"),
                     currency = null,
-                    price = System.Numerics.BigInteger.Parse(price),
+                    price = BigInteger.Parse(price),
                     priceType = corePriceType.registration,
                     id = priceController.GetPrice(WarehouseGoods.prices, "spec").id,
                     PriceVat = (double?)this.EnumSelectedVatRate.value
