@@ -155,9 +155,7 @@ namespace pl.com.lanvilia.merp.ui.controller.Compare
             }
             if (objectsIdList.Any())
             {
-                var nullType = typeof(List<>);
-                var genericArgs = type;
-                var typeT = nullType.MakeGenericType(new[] { genericArgs });
+                var typeT = typeof(List<>).MakeGenericType(new[] { type });
                 IList l = Activator.CreateInstance(typeT) as IList;
                 for (var m = 0; m < modified.Count; m++)
                 {

@@ -91,10 +91,9 @@ namespace pl.com.lanvilia.merp.ui.controller.audit
                 requests.Add(obj);
             }
 
-            foreach (var o in requests)
+            foreach (var request in requests)
             {
-                var obj = o;
-                 restHelper.SendDirectly(obj);
+                restHelper.SendDirectly(request);
             }
         }
         
@@ -441,15 +440,12 @@ namespace pl.com.lanvilia.merp.ui.controller.audit
                 Console.WriteLine(e);
             }
 
-            var output =
+            return
                 (invoiceKind == null && transactionKind == null) ? p :
                 (invoiceKind == null && transactionKind != null) ? p.Where(i => Equals(i.transactionKind, transactionKind)).Select(i => i).ToList() :
                 (invoiceKind != null && transactionKind == null) ? p.Where(i => Equals(i.invoiceKind, invoiceKind)).Select(i => i).ToList() :
                 (invoiceKind != null && transactionKind != null) ? p.Where(i => Equals(i.transactionKind, transactionKind) && Equals(i.invoiceKind, invoiceKind)).Select(i => i).ToList() :
                 p;
-
-            return output;
- 
         }
 
         public void UpdateWarehouseTypes()

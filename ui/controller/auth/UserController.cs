@@ -290,11 +290,7 @@ namespace pl.com.lanvilia.merp.ui.controller.auth
 
         private CoreElectronicAddress returnAddress(CoreAddress coreAddress)
         {
-            var addresBuilder = coreAddress.extensionContent;
-
-            
-
-           return  ((JObject)addresBuilder).ToObject<CoreElectronicAddress>();
+            return ((JObject)coreAddress.extensionContent).ToObject<CoreElectronicAddress>();
 
 
         }

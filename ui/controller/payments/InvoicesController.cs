@@ -134,8 +134,7 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
         //Funkcja filtrujaca ostatnie dokumenty
         private void FilterInvoiceTime()
         {
-            List<RegistryInvoice> pomInvoices = new List<RegistryInvoice>();
-            pomInvoices = this.invoices;
+            List<RegistryInvoice> pomInvoices = this.invoices;
 
             this.invoices = new List<RegistryInvoice>();
 

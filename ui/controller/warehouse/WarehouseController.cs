@@ -58,8 +58,7 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
                 this.warehouseHelper = warehouseHelper;
                 this.WindowType = WindowType;
                 this.sessionController = new SessionController();
-                IContractorHelper contractorHelper;
-                contractorHelper = new ContractorRestHelper(new NewRestHelper(new RestService(), false));
+                IContractorHelper contractorHelper = new ContractorRestHelper(new NewRestHelper(new RestService(), false));
                 this.countriesList = contractorHelper.GetBlCoreHandleCountries();
                 this.voivodeShipList = contractorHelper.GetBlCoreGiveMeVoivodeships();
                 if (WindowType != Helper.Enum.WindowTypes.Insert)
@@ -158,14 +157,12 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
 
         private coreCountry.AlgebraicProduct setCountry(coreCountry.AlgebraicProduct country)
         {
-            coreCountry.AlgebraicProduct countryToReturn = country == null ? null : countriesList.Where(c => c.name == country.name).Select(c => c).FirstOrDefault();
-            return countryToReturn;
+            return country == null ? null : countriesList.Where(c => c.name == country.name).Select(c => c).FirstOrDefault();
         }
 
         private coreVoivodeship.AlgebraicProduct setVoivodeShip(coreVoivodeship.AlgebraicProduct voivodeShip)
         {
-            coreVoivodeship.AlgebraicProduct voivodeShipToReturn = voivodeShip == null ? null : voivodeShipList.Where(c => c.name == voivodeShip.name).Select(c => c).FirstOrDefault();
-            return voivodeShipToReturn;
+            return voivodeShip == null ? null : voivodeShipList.Where(c => c.name == voivodeShip.name).Select(c => c).FirstOrDefault();
         }
 
         /// <summary>
