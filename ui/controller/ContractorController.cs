@@ -513,13 +513,13 @@ namespace pl.com.lanvilia.merp.ui.controller
 
         public void AddBankAccount(CrmBankAccount bankAccount)
         {
-            object objKontrahent = bankAccountsHelper.GetBankAccounts(new CrmBankAccount()
+            object response = bankAccountsHelper.GetBankAccounts(new CrmBankAccount()
             {
                 number = bankAccount.number
             });
-            if (restHelper.CheckRequest<List<CrmBankAccount>>(objKontrahent))
+            if (restHelper.CheckRequest<List<CrmBankAccount>>(response))
             {
-                if (((List<CrmBankAccount>)objKontrahent).Any())
+                if (((List<CrmBankAccount>)response).Any())
                 {
                     MessageBox.Show("Numer konta bankowego musi być unikalny.");
                 }
@@ -576,20 +576,20 @@ namespace pl.com.lanvilia.merp.ui.controller
             {
                 if (BankAccounts[i].id == null)
                 {
-                    object obj = bankAccountHelper.AddBankAccount(BankAccounts[i]);
-                    if (restHelper.CheckRequest<CrmBankAccount>(obj))
+                    object response = bankAccountHelper.AddBankAccount(BankAccounts[i]);
+                    if (restHelper.CheckRequest<CrmBankAccount>(response))
                     {
-                        crmContractor.bankAccount = obj as CrmBankAccount;
+                        crmContractor.bankAccount = response as CrmBankAccount;
                         BankAccounts[i] = crmContractor.bankAccount;
                     }
                 }
 
                 else
                 {
-                    object obj = bankAccountHelper.ChangeBankAccount(BankAccounts[i]);
-                    if (restHelper.CheckRequest<CrmBankAccount>(obj))
+                    object response = bankAccountHelper.ChangeBankAccount(BankAccounts[i]);
+                    if (restHelper.CheckRequest<CrmBankAccount>(response))
                     {
-                        crmContractor.bankAccount = obj as CrmBankAccount;
+                        crmContractor.bankAccount = response as CrmBankAccount;
                         BankAccounts[i] = crmContractor.bankAccount;
                     }
                 }

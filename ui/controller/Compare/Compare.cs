@@ -138,22 +138,22 @@ namespace pl.com.lanvilia.merp.ui.controller.Compare
         public static IList CompareList(IList original, IList modified)
         {
             Type type = null;
-            var objectsIdList = new FieldInfo[] {};
+            var fiArray = new FieldInfo[] {};
             if (original.Count > 0)
             {
-                objectsIdList = original[0].GetType().GetFields(BindingFlags.Instance |
+                fiArray = original[0].GetType().GetFields(BindingFlags.Instance |
                                                BindingFlags.Public |
                                                  BindingFlags.NonPublic);
                 type = original[0].GetType();
             }
             else if (modified.Count >0 )
             {
-                objectsIdList = modified[0].GetType().GetFields(BindingFlags.Instance |
+                fiArray = modified[0].GetType().GetFields(BindingFlags.Instance |
                                               BindingFlags.Public |
                                                  BindingFlags.NonPublic);
                 type = modified[0].GetType();
             }
-            if (objectsIdList.Any())
+            if (fiArray.Any())
             {
                 var typeT = typeof(List<>).MakeGenericType(new[] { type });
                 IList l = Activator.CreateInstance(typeT) as IList;
@@ -161,9 +161,9 @@ namespace pl.com.lanvilia.merp.ui.controller.Compare
                 {
                     var add = false;
                     for (var o = 0; o < original.Count; o++)
-                        foreach (var objectIdList in objectsIdList)
-                            if (CutName(objectIdList.Name) == "id")
-                                if (Equals(objectIdList.GetValue(original[o]), objectIdList.GetValue(modified[m])))
+                        foreach (var fi in fiArray)
+                            if (CutName(fi.Name) == "id")
+                                if (Equals(fi.GetValue(original[o]), fi.GetValue(modified[m])))
                                 {
                                     l.Add(IterateFields(original[o], modified[m]));
                                     add = true;

@@ -108,13 +108,13 @@ namespace pl.com.lanvilia.merp.ui.controller.crm
             coreElectronicAddressType.AlgebraicSum typ)
         {
             addresses = DeserializeCoreAddresses(addresses);
-            List<CoreAddress> counterparties = GetAddresses(addresses, coreAddressExtensionType.electronic);
-            if (counterparties == null)
-                counterparties = new List<CoreAddress>();
+            List<CoreAddress> electronicAddresses = GetAddresses(addresses, coreAddressExtensionType.electronic);
+            if (electronicAddresses == null)
+                electronicAddresses = new List<CoreAddress>();
 
           List<CoreAddress> returnAddresses =  (typ == null 
-    && counterparties != null) ? counterparties : 
-    counterparties.Where(a =>
+    && electronicAddresses != null) ? electronicAddresses : 
+    electronicAddresses.Where(a =>
     ((CoreElectronicAddress)a.extensionContent).tpe.Equals(typ))
 .Select(a => a).ToList();
             return CheckAddresses(returnAddresses,
@@ -124,13 +124,13 @@ namespace pl.com.lanvilia.merp.ui.controller.crm
             coreAdministrationAddressType.AlgebraicSum typ)
         {
             addresses = DeserializeCoreAddresses(addresses);
-            List<CoreAddress> counterparties = GetAddresses(addresses, coreAddressExtensionType.administration);
-            if (counterparties == null)
-                counterparties = new List<CoreAddress>();
+            List<CoreAddress> administrationAddresses = GetAddresses(addresses, coreAddressExtensionType.administration);
+            if (administrationAddresses == null)
+                administrationAddresses = new List<CoreAddress>();
 
             List<CoreAddress> returnAddresses = (typ == null
-&& counterparties != null) ? counterparties :
-counterparties.Where(a =>
+&& administrationAddresses != null) ? administrationAddresses :
+administrationAddresses.Where(a =>
 ((CoreAdministrationAddress)a.extensionContent).tpe.Equals(typ))
 .Select(a => a).ToList();
             return CheckAddresses(returnAddresses,

@@ -226,9 +226,9 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
             if (date == null)
                 date = DateTime.Now;
 
-            long? number1 = 0;
+            long? lastNumber = 0;
             if (!isNew && date.Value.Month == startDate.Month && date.Value.Year == startDate.Year)
-                number1 = GetCounterFromNumber(oldNumber) - 1;
+                lastNumber = GetCounterFromNumber(oldNumber) - 1;
             else
             {
                 var coreCounter = onceHelper.GetCounter(new CoreCounter
@@ -238,11 +238,11 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
                     year = date.Value.Year
                 }, null, null) as List<CoreCounter>;
                 if (coreCounter != null && coreCounter.Any())
-                    number1 = coreCounter[0].number;
+                    lastNumber = coreCounter[0].number;
             }
-            if (!number1.HasValue) number1 = 0;
+            if (!lastNumber.HasValue) lastNumber = 0;
 
-            return (number1 + 1) + "/" + date.Value.Month + "/" + date.Value.Year;
+            return (lastNumber + 1) + "/" + date.Value.Month + "/" + date.Value.Year;
         }
 
         public long? GetCounterFromNumber(string number)

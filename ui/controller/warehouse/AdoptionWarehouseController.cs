@@ -349,7 +349,7 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
             if (!isNew)
             {
            
-                long? number1 = 0;
+                long? lastNumber = 0;
                 if ((date.Value.Month != this.startDate.Month) || (date.Value.Year != this.startDate.Year))
                 {
 
@@ -361,16 +361,16 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
                     }, null, null);
 
                     counter = coreCounter.Any() ? coreCounter[0] : new CoreCounter();
-                    number1 = counter.number;
+                    lastNumber = counter.number;
 
                 }
                 else
                 {
-                    number1 = GetCounterFromNumber(oldNumber) - 1;
+                    lastNumber = GetCounterFromNumber(oldNumber) - 1;
                 }
-                if (!number1.HasValue) number1 = 0;
+                if (!lastNumber.HasValue) lastNumber = 0;
 
-                return (number1 + 1) + "/" + date.Value.Month + "/" + date.Value.Year;
+                return (lastNumber + 1) + "/" + date.Value.Month + "/" + date.Value.Year;
             }
             else
             {

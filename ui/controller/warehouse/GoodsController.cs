@@ -213,12 +213,12 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
         }
         public void SavePrices(List<CorePrice> prices)
         {
-            foreach (CorePrice coreStore in prices)
+            foreach (CorePrice corePrice in prices)
             {
-                if (coreStore.id != null)
-                    priceHelper.ChangeBlWarehouseChangePrice(coreStore);
+                if (corePrice.id != null)
+                    priceHelper.ChangeBlWarehouseChangePrice(corePrice);
                 else
-                    priceHelper.AddBlWarehouseCreatePrice(coreStore);
+                    priceHelper.AddBlWarehouseCreatePrice(corePrice);
             }
         }
         public void RemovePrices(List<CorePrice> pricesRemoved)
