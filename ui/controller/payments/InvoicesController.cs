@@ -171,7 +171,7 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
         {
             try
             {
-                //SprawdĹşenie czy adres nie jest pusty
+                //Sprawdźenie czy adres nie jest pusty
                 var pomAddresses = this.crmHelper.GetElectronicAddresses(this.SelectedInvoice.contractor.addresses, coreElectronicAddressType.email);
                 CoreAddress adres = pomAddresses.Any() ? pomAddresses[0] : null;
                 string toAddress = adres != null ? ((CoreElectronicAddress) adres.extensionContent).number : string.Empty;
