@@ -134,8 +134,7 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
         //Funkcja filtrujaca ostatnie dokumenty
         private void FilterInvoiceTime()
         {
-            List<RegistryInvoice> pomInvoices = new List<RegistryInvoice>();
-            pomInvoices = this.invoices;
+            List<RegistryInvoice> pomInvoices = this.invoices;
 
             this.invoices = new List<RegistryInvoice>();
 
@@ -172,7 +171,7 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
         {
             try
             {
-                //SprawdĹşenie czy adres nie jest pusty
+                //Sprawdźenie czy adres nie jest pusty
                 var pomAddresses = this.crmHelper.GetElectronicAddresses(this.SelectedInvoice.contractor.addresses, coreElectronicAddressType.email);
                 CoreAddress adres = pomAddresses.Any() ? pomAddresses[0] : null;
                 string toAddress = adres != null ? ((CoreElectronicAddress) adres.extensionContent).number : string.Empty;
