@@ -8,7 +8,7 @@ using System.Windows.Controls;
 namespace pl.com.lanvilia.merp.ui.view.wh
 {
     /// <summary>
-    /// Interaction logic for RWRozchódWewnętrzny.xaml
+    /// Interaction logic for RWRozchodWewnetrzny.xaml
     /// </summary>
     public partial class RWRozchódWewnętrzny : Window
     {

@@ -8,7 +8,7 @@ using System.Windows.Controls;
 namespace pl.com.lanvilia.merp.ui.view.wh
 {
     /// <summary>
-    /// Interaction logic for PWPrzychódWewnętrzny.xaml
+    /// Interaction logic for PWPrzychodWewnetrzny.xaml
     /// </summary>
     public partial class PWPrzychódWewnętrzny : Window
     {

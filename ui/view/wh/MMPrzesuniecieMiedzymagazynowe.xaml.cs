@@ -8,7 +8,7 @@ using System.Windows.Controls;
 namespace pl.com.lanvilia.merp.ui.view.wh
 {
     /// <summary>
-    /// Interaction logic for MMPrzesunięcieMiedzymagazynowe.xaml
+    /// Interaction logic for MMPrzesuniecieMiedzymagazynowe.xaml
     /// </summary>
     public partial class MMPrzesunięcieMiedzymagazynowe : Window
     {
