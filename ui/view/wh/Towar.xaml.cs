@@ -54,7 +54,7 @@ namespace pl.com.lanvilia.merp.ui.view.wh
             DataContext = goodsController;
             InitializeComponent();
             // Hidden, unlike Collapsed, keeps the button's layout space.
-            if (Equals(rodzaj, WindowTypes.Show))
+            if (rodzaj == WindowTypes.Show)
                 buttonZapisz.Visibility = Visibility.Hidden;
 
         }
@@ -98,8 +98,7 @@ namespace pl.com.lanvilia.merp.ui.view.wh
             {
                 // A null rate stays null, and a set rate such as 23 becomes 23.0 for the price
                 // controller.
-                var vatRate = goodsController.EnumSelectedVatRate.value;
-                goodsController.PriceController.ChageVatRate(vatRate.HasValue ? (double?)(double)vatRate.Value : null);
+                goodsController.PriceController.ChageVatRate((double?)goodsController.EnumSelectedVatRate.value);
             }
         }
 
