@@ -9,7 +9,7 @@ using pl.com.lanvilia.merp.ui.controller.payments;
 namespace pl.com.lanvilia.merp.ui.view.payments
 {
     /// <summary>
-    /// Interaction logic for RozlZbiorczo.xaml
+    /// Interaction logic for RozliczZbiorczo.xaml
     /// </summary>
     public partial class RozliczZbiorczo : Window
     {

@@ -4,7 +4,7 @@ using System.Windows.Controls;
 namespace pl.com.lanvilia.merp.ui.view.payments
 {
     /// <summary>
-    /// Interaction logic for cenysprzedazy.xaml
+    /// Interaction logic for CenySprzedazy.xaml
     /// </summary>
     public partial class CenySprzedazy : Window
     {

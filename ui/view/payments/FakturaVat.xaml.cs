@@ -9,7 +9,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
     using helper = pl.com.lanvilia.merp.ui.helper;
 
     /// <summary>
-    /// Interaction logic for fakturavat.xaml
+    /// Interaction logic for FakturaVat.xaml
     /// </summary>
     public partial class FakturaVat : Window
     {

@@ -4,7 +4,7 @@ using System.Windows.Controls;
 namespace pl.com.lanvilia.merp.ui.view.payments
 {
     /// <summary>
-    /// Interaction logic for edycjadanychojednostkachsprawozdawczych.xaml
+    /// Interaction logic for EdycjaDanychOJednostkachSprawozdawczych.xaml
     /// </summary>
     public partial class EdycjaDanychOJednostkachSprawozdawczych : Window
     {
