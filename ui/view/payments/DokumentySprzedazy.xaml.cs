@@ -125,7 +125,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
             if (form1 == null)
             {
                 form1 = new Wydruk(invoicesController.Invoices);
-                form1.Closing += (param0, param1) =>
+                form1.Closing += (s, ee) =>
                 {
                     form1 = null; // unset it when the Print window closes
                 };
@@ -141,7 +141,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
             if (form1 == null)
             {
                 form1 = new Wydruk(invoicesController.Invoices);
-                form1.Closing += (param0, param1) =>
+                form1.Closing += (s, ee) =>
                 {
                     form1 = null; // unset it when the Print window closes
                 };

@@ -65,7 +65,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
                 buttonSave.Visibility = Visibility.Hidden;
             if (rodzaj != helper.Helper.Enum.WindowTypes.Nowy && rodzaj != helper.Helper.Enum.WindowTypes.Kopiuj)
             {
-                var temp = invoiceController.ReturnCounter();
+                invoiceController.ReturnCounter();
                 labelSum.Content = invoiceController.Counter;
             }
         }
@@ -237,15 +237,13 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         private void dataGridTowary_SelectedCellsChanged(object sender, SelectedCellsChangedEventArgs e)
         {
-            var temp = invoiceController.ReturnCounter();
+            invoiceController.ReturnCounter();
             labelSum.Content = invoiceController.Counter;
         }
 
         private void dataGridTowary_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
-            string inputResult = e.Text;
-
-            if (inputResult.All(char.IsNumber))
+            if (e.Text.All(char.IsNumber))
                 e.Handled = false;
             else
                 e.Handled = true;

@@ -65,7 +65,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
             DataContext = invoiceController;
 
             if (rodzaj == WindowTypes.wyswietl) { buttonSave.Visibility = System.Windows.Visibility.Hidden; }
-            if (rodzaj != WindowTypes.nowy && rodzaj != WindowTypes.kopiuj) { string roger = invoiceController.ReturnCounter(); labelSum.Content = invoiceController.Counter; }
+            if (rodzaj != WindowTypes.nowy && rodzaj != WindowTypes.kopiuj) { invoiceController.ReturnCounter(); labelSum.Content = invoiceController.Counter; }
         }
         #region Metody
         #endregion
@@ -85,8 +85,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         private void buttonZapisz_Click(object sender, RoutedEventArgs e)
         {
-            bool wrager = invoiceController.GoodsDo();
-            if (wrager) Close();
+            if (invoiceController.GoodsDo()) Close();
         }
 
         private void button5_Click(object sender, RoutedEventArgs e)
@@ -158,7 +157,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
             if (mapWindow == null)
             {
                 mapWindow = new Map("warszawa", invoiceController.ReturnAddress(false));
-                mapWindow.Closing += (param0, param1) => { mapWindow = null; };
+                mapWindow.Closing += (s, ee) => { mapWindow = null; };
             }
             mapWindow.Show();
             mapWindow.Activate();
@@ -215,7 +214,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         private void dataGridTowary_SelectedCellsChanged(object sender, SelectedCellsChangedEventArgs e)
         {
-            string roger = invoiceController.ReturnCounter();
+            invoiceController.ReturnCounter();
             labelSum.Content = invoiceController.Counter;
         }
 
