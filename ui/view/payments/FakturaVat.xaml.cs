@@ -99,10 +99,10 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         void newWindow_Closed(object sender, EventArgs e)
         {
-            var newUserObject = (domain.model.crm.CrmContractor)((viwes.window.helper.NoweOkno)sender).ReturnSelectedRow<view.crm.Kontrahenci>();
-            if (newUserObject != null)
+            var contractor = (domain.model.crm.CrmContractor)((viwes.window.helper.NoweOkno)sender).ReturnSelectedRow<view.crm.Kontrahenci>();
+            if (contractor != null)
             {                
-                invoiceController.AddContractor(newUserObject);
+                invoiceController.AddContractor(contractor);
                 RefreshDataGrid();
             }           
         }
@@ -122,9 +122,9 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         void kontrahentWindow_Closed(object sender, EventArgs e)
         {
-            var newUserObject = ((view.crm.Kontrahent)sender).ReturnSelectedRow<view.crm.Kontrahenci>() as domain.model.crm.CrmContractor;
-            if (newUserObject != null)
-                invoiceController.AddContractor(newUserObject);
+            var contractor = ((view.crm.Kontrahent)sender).ReturnSelectedRow<view.crm.Kontrahenci>() as domain.model.crm.CrmContractor;
+            if (contractor != null)
+                invoiceController.AddContractor(contractor);
         }
         private void Button_Click(object sender, RoutedEventArgs e)
         {
@@ -161,8 +161,8 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         void TowaryWindow_Closed(object sender, EventArgs e)
         {
-            var newUserObject = (domain.model.warehouse.WarehouseGoods)((viwes.window.helper.NoweOkno)sender).ReturnSelectedRow<view.wh.ListaTowarow>();
-            invoiceController.AddSpecification(newUserObject, 1, invoiceController.Invoice.contractor.priceKind);
+            var goods = (domain.model.warehouse.WarehouseGoods)((viwes.window.helper.NoweOkno)sender).ReturnSelectedRow<view.wh.ListaTowarow>();
+            invoiceController.AddSpecification(goods, 1, invoiceController.Invoice.contractor.priceKind);
             labelSum.Content = invoiceController.Counter;
         }
         //Usun s.specyfikacjs
@@ -213,11 +213,11 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         void magazynyWindow_Closed(object sender, EventArgs e)
         {
-            var newUserObject = (domain.model.warehouse.WarehouseWarehouse)((viwes.window.helper.NoweOkno)sender).ReturnSelectedRow<view.wh.Magazyny>();
-            if (newUserObject != null)
+            var warehouse = (domain.model.warehouse.WarehouseWarehouse)((viwes.window.helper.NoweOkno)sender).ReturnSelectedRow<view.wh.Magazyny>();
+            if (warehouse != null)
             {
-                invoiceController.SetWarehouse(newUserObject);
-                TextBoxWarehouse.Text = newUserObject.name;
+                invoiceController.SetWarehouse(warehouse);
+                TextBoxWarehouse.Text = warehouse.name;
             }   
         }
 
