@@ -135,7 +135,7 @@ namespace pl.com.lanvilia.merp.ui.view.wh
             if (form1 == null)
             {
                 form1 = new Wydruk(goodsesController.Goodses);
-                form1.Closing += (_, _) => form1 = null;
+                form1.Closing += (s, ee) => form1 = null;
             }
             form1.Show();
             form1.Activate();
