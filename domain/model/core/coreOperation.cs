@@ -10,7 +10,7 @@ public class coreOperation {
       public override bool Equals(Object obj) {
          var p = obj as AlgebraicSum;
 
-         return       (object)p != null
+         return       p != null
                    && id == p.id
          ;
       }
@@ -22,7 +22,7 @@ public class coreOperation {
       public override bool Equals(Object obj) {
          var p = obj as coreOperation.AlgebraicSum;
 
-         return       (object)p != null
+         return       p != null
                    && id == p.id
          ;
       }
