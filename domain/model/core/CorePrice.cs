@@ -113,8 +113,8 @@ var part = prices.Where(p=>Object.Equals(p.priceKind,kind))
 				var pn = (Nullable<long>)price;
 				var bpc = ((Nullable<long>)(priceKind?.basePriceMargin));
 
-				var vat =	  (this.priceVat==null? (double?) 23:this.priceVat)/100;
-				string brutto = bpc==null?string.Empty: (pn+(pn*vat)).ToString(); return brutto;}}
+				var vat =	  (this.priceVat==null? 23:this.priceVat)/100;
+				return bpc==null?string.Empty: (pn+(pn*vat)).ToString();}}
         public double? PriceVat { get => priceVat; set => priceVat = value; }
 
         #endregion common_methods
