@@ -5,7 +5,7 @@ using pl.com.lanvilia.merp.ui.helper;
 namespace pl.com.lanvilia.merp.domain.model.auth {
   public class authEntityType {
     public class AlgebraicSum : Helper.AlgebraicSum {}
-    static System.Func<AlgebraicSum, string> func =
+    static System.Func<AlgebraicSum, string> keySelector =
       asum => asum.id;
     static System.Func<AlgebraicSum, AlgebraicSum> elementSelector =
       asum => asum;
@@ -23,6 +23,6 @@ namespace pl.com.lanvilia.merp.domain.model.auth {
       new HashSet<AlgebraicSum>
         {clientRoles, privilege, role, session, userRoles};
     public static Dictionary<string, AlgebraicSum> map =
-      seq.ToDictionary(func, elementSelector);
+      seq.ToDictionary(keySelector, elementSelector);
   }
 }

@@ -5,7 +5,7 @@ using pl.com.lanvilia.merp.domain.model.core;
 namespace pl.com.lanvilia.merp.domain.model.auth {
   public class authFailureCode {
     public class AlgebraicSum : coreOperation.AlgebraicSum {}
-    static System.Func<AlgebraicSum, string> func =
+    static System.Func<AlgebraicSum, string> keySelector =
       asum => asum.id;
     static System.Func<AlgebraicSum, AlgebraicSum> elementSelector =
       asum => asum;
@@ -19,6 +19,6 @@ namespace pl.com.lanvilia.merp.domain.model.auth {
       new HashSet<AlgebraicSum>
         {loginFailed, notAuthorized, sessionNotExists};
     public static Dictionary<string, AlgebraicSum> map =
-      seq.ToDictionary(func, elementSelector);
+      seq.ToDictionary(keySelector, elementSelector);
   }
 }

@@ -5,7 +5,7 @@ using pl.com.lanvilia.merp.domain.model.core;
 namespace pl.com.lanvilia.merp.domain.model.auth {
   public class authOperation {
     public class AlgebraicSum : coreOperation.AlgebraicSum {}
-    static System.Func<AlgebraicSum, string> func =
+    static System.Func<AlgebraicSum, string> keySelector =
       asum => asum.id;
     static System.Func<AlgebraicSum, AlgebraicSum> elementSelector =
       asum => asum;
@@ -21,10 +21,10 @@ namespace pl.com.lanvilia.merp.domain.model.auth {
       new HashSet<AlgebraicSum>
         {authorize, loadPrivilegesAndRoles, logIn, logOut};
     public static Dictionary<string, AlgebraicSum> map =
-      seq.ToDictionary(func, elementSelector);
+      seq.ToDictionary(keySelector, elementSelector);
     public class complex {
       public class AlgebraicSum : coreOperation.AlgebraicSum {}
-      static System.Func<AlgebraicSum, string> func =
+      static System.Func<AlgebraicSum, string> keySelector =
         asum => asum.id;
       static System.Func<AlgebraicSum, AlgebraicSum> elementSelector =
         asum => asum;
@@ -34,7 +34,7 @@ namespace pl.com.lanvilia.merp.domain.model.auth {
         new HashSet<AlgebraicSum>
           {createAdminAccount};
       public static Dictionary<string, AlgebraicSum> map =
-        seq.ToDictionary(func, elementSelector);
+        seq.ToDictionary(keySelector, elementSelector);
     }
   }
 }

@@ -5,7 +5,7 @@ using pl.com.lanvilia.merp.ui.helper;
 namespace pl.com.lanvilia.merp.domain.model.auth {
   public static class authPrivilegeResource {
     public class AlgebraicSum : Helper.AlgebraicSum {}
-    static System.Func<AlgebraicSum, string> func =
+    static System.Func<AlgebraicSum, string> keySelector =
       asum => asum.id;
     static System.Func<AlgebraicSum, AlgebraicSum> elementSelector =
       asum => asum;
@@ -13,10 +13,10 @@ namespace pl.com.lanvilia.merp.domain.model.auth {
       new HashSet<AlgebraicSum>(action.seq
       );
     public static Dictionary<string, AlgebraicSum> map =
-      seq.ToDictionary(func, elementSelector);
+      seq.ToDictionary(keySelector, elementSelector);
     public static class action {
       public class AlgebraicSum : authPrivilegeResource.AlgebraicSum { }
-      static System.Func<AlgebraicSum, string> func =
+      static System.Func<AlgebraicSum, string> keySelector =
         asum => asum.id;
       static System.Func<AlgebraicSum, AlgebraicSum> elementSelector =
         asum => asum;
@@ -144,7 +144,7 @@ namespace pl.com.lanvilia.merp.domain.model.auth {
         new HashSet<AlgebraicSum>
           {changeBank, changeClient, changeContractor, changeInvoice, changeOrgUnit, changePayment, changeRole, changeSession, changeUser, createBank, createBankAccount, createClient, createContractor, createInvoice, createLog, createOrgUnit, createPayment, createPerson, createRebate, createRole, createSession, createUser, giveMeBank, giveMeBanks, giveMeBudgetUnitTypes, giveMeClient, giveMeClients, giveMeContractor, giveMeContractorGroups, giveMeContractors, giveMeCountries, giveMeFunctionalPersonRoles, giveMeInvoice, giveMeInvoices, giveMeLogs, giveMeOrgUnit, giveMeOrgUnitLevels, giveMeOrgUnits, giveMePayment, giveMePaymentTypes, giveMePayments, giveMeRole, giveMeRoles, giveMeSession, giveMeSessions, giveMeTerritorialCodes, giveMeUser, giveMeUsers, giveMeVoivodeships, removeBank, removeBankAccount, removeClient, removeContractor, removeInvoice, removeOrgUnit, removePayment, removeRebate, removeRole, removeSession, removeUser};
       public static Dictionary<string, AlgebraicSum> map =
-        seq.ToDictionary(func, elementSelector);
+        seq.ToDictionary(keySelector, elementSelector);
     }
   }
 }
