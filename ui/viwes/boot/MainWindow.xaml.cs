@@ -53,7 +53,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
                 logowanieOkno = new Logowanie(false);
                 // Clearing the field on Closing makes the next click create a new window rather
                 // than call Show on a closed one, which WPF rejects with an exception.
-                logowanieOkno.Closing += (param0, param1) => {
+                logowanieOkno.Closing += (_, _) => {
                     logowanieOkno = null;
                 };
             }
@@ -67,7 +67,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
             // while it stays open.
             if (_mapWindow == null) {
                 _mapWindow = new Map("łódź", "warszawa", null, null);
-                _mapWindow.Closing += (param0, param1) => {
+                _mapWindow.Closing += (_, _) => {
                     _mapWindow = null;
                 };
             }
@@ -80,7 +80,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
             // same single Ceny window.
             if (cenyOkno == null) {
                 cenyOkno = new Ceny();
-                cenyOkno.Closing += (param0, param1) => {
+                cenyOkno.Closing += (_, _) => {
                     cenyOkno = null;
                 };
             }
@@ -91,7 +91,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
         private void buttonDokumentySprzedazy_Click(object sender, RoutedEventArgs e) {
             if (cenyOkno == null) {
                 cenyOkno = new Ceny();
-                cenyOkno.Closing += (param0, param1) => {
+                cenyOkno.Closing += (_, _) => {
                     cenyOkno = null;
                 };
             }
@@ -104,7 +104,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
             // window.
             if (fakturaVatOkno == null) {
                 fakturaVatOkno = new FakturaVat();
-                fakturaVatOkno.Closing += (param0, param1) => {
+                fakturaVatOkno.Closing += (_, _) => {
                     fakturaVatOkno = null;
                 };
             }
@@ -120,7 +120,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
             // Same single-instance pattern as the other handlers, applied to the Magazyn window.
             if (magazynOkno == null) {
                 magazynOkno = new Magazyn();
-                magazynOkno.Closing += (param0, param1) => {
+                magazynOkno.Closing += (_, _) => {
                     magazynOkno = null;
                 };
             }
@@ -140,7 +140,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
             // Same single-instance pattern as the other handlers, applied to the Towar window.
             if (towarOkno == null) {
                 towarOkno = new Towar();
-                towarOkno.Closing += (param0, param1) => {
+                towarOkno.Closing += (_, _) => {
                     towarOkno = null;
                 };
             }
@@ -160,7 +160,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
                 // IsChecked is a nullable bool; the indeterminate state of the check box counts as
                 // debug off.
                 logowanieOkno = new Logowanie(debugMode: checkBoxDebugMode.IsChecked ?? false);
-                logowanieOkno.Closing += (param0, param1) => {
+                logowanieOkno.Closing += (_, _) => {
                     logowanieOkno = null;
                 };
             }
@@ -173,7 +173,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
             // pattern as the other buttons.
             if (uzytkownicyOkno == null) {
                 uzytkownicyOkno = new Uzytkownicy();
-                uzytkownicyOkno.Closing += (param0, param1) => {
+                uzytkownicyOkno.Closing += (_, _) => {
                     uzytkownicyOkno = null;
                 };
             }
