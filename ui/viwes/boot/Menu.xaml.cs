@@ -183,8 +183,8 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
 
         }
         private void MenuItem_OnClick(object sender, RoutedEventArgs e) {
-            RozliczZbiorczoRozrachunki gTowarow = new RozliczZbiorczoRozrachunki();
-            generateView(gTowarow);
+            RozliczZbiorczoRozrachunki rozliczZbiorczoRozrachunki = new RozliczZbiorczoRozrachunki();
+            generateView(rozliczZbiorczoRozrachunki);
         }
 
         private void MenuItemPanelAdministracyjny_OnClick(object sender, RoutedEventArgs e) {
