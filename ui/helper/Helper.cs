@@ -22,7 +22,7 @@ namespace pl.com.lanvilia.merp.ui.helper
             public override bool Equals(object obj)
             {
                 var p = obj as AlgebraicSum;
-                return (object)p != null && id == p.id;
+                return p != null && id == p.id;
             }
 
             public override int GetHashCode()
