@@ -53,7 +53,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
                 logowanieOkno = new Logowanie(false);
                 // Clearing the field on Closing makes the next click create a new window rather
                 // than call Show on a closed one, which WPF rejects with an exception.
-                logowanieOkno.Closing += (_, _) => {
+                logowanieOkno.Closing += (s, ee) => {
                     logowanieOkno = null;
                 };
             }
@@ -67,7 +67,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
             // while it stays open.
             if (_mapWindow == null) {
                 _mapWindow = new Map("łódź", "warszawa", null, null);
-                _mapWindow.Closing += (_, _) => {
+                _mapWindow.Closing += (s, ee) => {
                     _mapWindow = null;
                 };
             }
@@ -80,7 +80,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
             // same single Ceny window.
             if (cenyOkno == null) {
                 cenyOkno = new Ceny();
-                cenyOkno.Closing += (_, _) => {
+                cenyOkno.Closing += (s, ee) => {
                     cenyOkno = null;
                 };
             }
@@ -91,7 +91,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
         private void buttonDokumentySprzedazy_Click(object sender, RoutedEventArgs e) {
             if (cenyOkno == null) {
                 cenyOkno = new Ceny();
-                cenyOkno.Closing += (_, _) => {
+                cenyOkno.Closing += (s, ee) => {
                     cenyOkno = null;
                 };
             }
@@ -104,7 +104,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
             // window.
             if (fakturaVatOkno == null) {
                 fakturaVatOkno = new FakturaVat();
-                fakturaVatOkno.Closing += (_, _) => {
+                fakturaVatOkno.Closing += (s, ee) => {
                     fakturaVatOkno = null;
                 };
             }
@@ -120,7 +120,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
             // Same single-instance pattern as the other handlers, applied to the Magazyn window.
             if (magazynOkno == null) {
                 magazynOkno = new Magazyn();
-                magazynOkno.Closing += (_, _) => {
+                magazynOkno.Closing += (s, ee) => {
                     magazynOkno = null;
                 };
             }
@@ -140,7 +140,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
             // Same single-instance pattern as the other handlers, applied to the Towar window.
             if (towarOkno == null) {
                 towarOkno = new Towar();
-                towarOkno.Closing += (_, _) => {
+                towarOkno.Closing += (s, ee) => {
                     towarOkno = null;
                 };
             }
@@ -160,7 +160,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
                 // IsChecked is a nullable bool; the indeterminate state of the check box counts as
                 // debug off.
                 logowanieOkno = new Logowanie(debugMode: checkBoxDebugMode.IsChecked ?? false);
-                logowanieOkno.Closing += (_, _) => {
+                logowanieOkno.Closing += (s, ee) => {
                     logowanieOkno = null;
                 };
             }
@@ -173,7 +173,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
             // pattern as the other buttons.
             if (uzytkownicyOkno == null) {
                 uzytkownicyOkno = new Uzytkownicy();
-                uzytkownicyOkno.Closing += (_, _) => {
+                uzytkownicyOkno.Closing += (s, ee) => {
                     uzytkownicyOkno = null;
                 };
             }

@@ -192,7 +192,7 @@ namespace pl.com.lanvilia.merp.ui.viwes.boot
             // Closing means a closed window, which WPF cannot show again, is never reused.
             if (uzytkownicyOkno == null) {
                 uzytkownicyOkno = new Uzytkownicy();
-                uzytkownicyOkno.Closing += (_, _) => {
+                uzytkownicyOkno.Closing += (s, ee) => {
                     uzytkownicyOkno = null;
                 };
             }
