@@ -186,7 +186,7 @@ namespace pl.com.lanvilia.merp.domain.model.crm
             }
             set
             {
-                this.rebate = value == null ? (BigInteger?)null : value;
+                this.rebate = value;
             }
         }
 

@@ -20,7 +20,7 @@ namespace pl.com.lanvilia.merp.domain.model.registry
             fk, fv, nk, pf, r
         };
 
-        public static Dictionary<string, AlgebraicSum> map = seq.ToDictionary(asum => (string)asum.id, asum => asum);
+        public static Dictionary<string, AlgebraicSum> map = seq.ToDictionary(asum => asum.id, asum => asum);
 
     }
 }
