@@ -387,18 +387,18 @@ namespace pl.com.lanvilia.merp.domain.model.crm
 
     public static class crmRebateKind
     {
-        static Func<crmContractorKind.AlgebraicSum, string> AlgebraicSumToId = (crmContractorKind.AlgebraicSum asum) => asum.id;
+        static Func<AlgebraicSum, string> AlgebraicSumToId = (AlgebraicSum asum) => asum.id;
 
-        static Func<crmContractorKind.AlgebraicSum, crmContractorKind.AlgebraicSum> IdToAlgebraicSum = (crmContractorKind.AlgebraicSum asum) => asum;
+        static Func<AlgebraicSum, AlgebraicSum> IdToAlgebraicSum = (AlgebraicSum asum) => asum;
 
         public class AlgebraicSum : Helper.AlgebraicSum
         {
 
         }
 
-        public static HashSet<crmContractorKind.AlgebraicSum> seq = new HashSet<crmContractorKind.AlgebraicSum> { };
+        public static HashSet<AlgebraicSum> seq = new HashSet<AlgebraicSum> { };
 
-        public static Dictionary<string, crmContractorKind.AlgebraicSum> map = seq.ToDictionary(AlgebraicSumToId, IdToAlgebraicSum);
+        public static Dictionary<string, AlgebraicSum> map = seq.ToDictionary(AlgebraicSumToId, IdToAlgebraicSum);
     }
 
 }
