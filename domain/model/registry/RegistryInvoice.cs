@@ -245,14 +245,14 @@ namespace pl.com.lanvilia.merp.domain.model.registry
         {
             get
             {
-                double? net_Price = 0;
+                double? amount = 0;
                 if (invoiceSpecifications != null)
                 {
-                    net_Price = (from Specificationses in invoiceSpecifications
-                                 select Specificationses).Aggregate(net_Price,
+                    amount = (from Specificationses in invoiceSpecifications
+                                 select Specificationses).Aggregate(amount,
                          (current, Specification) => (current + Specification.amount));
 
-                    return net_Price.ToString();
+                    return amount.ToString();
                 }
                 else
                     return 0.ToString();
