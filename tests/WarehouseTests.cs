@@ -162,7 +162,7 @@ namespace pl.com.lanvilia.merp.tests
         [Fact]
         public void WarehousesListWithAddressesAndLoadForEdit()
         {
-            // WarehouseController.GoodsDo (Insert) after UpdateAddresses
+            // WarehouseController.WarehouseDo (Insert) after UpdateAddresses
             var residence = new CoreAddress
             {
                 extensionType = coreAddressExtensionType.administration,

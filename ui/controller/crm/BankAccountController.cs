@@ -99,7 +99,7 @@ namespace pl.com.lanvilia.merp.ui.controller.crm
         public CrmBankAccount BankAccountOnce = null;
      
 
-        public bool KontrahentDo()
+        public bool BankAccountDo()
         {
             try
             {

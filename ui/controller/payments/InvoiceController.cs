@@ -140,7 +140,7 @@ namespace pl.com.lanvilia.merp.ui.controller.payments
 
         #region Public methods
 
-        public bool GoodsDo()
+        public bool InvoiceDo()
         {
             try
             {

@@ -169,7 +169,7 @@ namespace pl.com.lanvilia.merp.ui.controller.warehouse
         ///     Goods DO operations
         /// </summary>
         /// <returns></returns>
-        public bool GoodsDo()
+        public bool WarehouseDo()
         {
             try
             {

@@ -37,7 +37,7 @@ namespace pl.com.lanvilia.merp.ui.view.crm
 
         private void buttonOk_Click(object sender, RoutedEventArgs e)
         {
-            // KontrahentDo is not run here: the contractor form saves the account itself.
+            // BankAccountDo is not run here: the contractor form saves the account itself.
             bankAccountController.BankAccountOnce = bankAccountController.BankAccount;
             Close();
         }

@@ -102,7 +102,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
             if (invoicesController.SelectedInvoice != null && invoicesController.SelectedInvoice.id != null)
             {
                 invoiceController = new InvoiceController(restHelper, invoiceHelper, contractorHelper, WindowTypes.Delete, invoicesController.SelectedInvoice.id, invoiceKind, transactionKind);
-                invoiceController.GoodsDo();
+                invoiceController.InvoiceDo();
                 RefreshDataGrid();
             }
         }

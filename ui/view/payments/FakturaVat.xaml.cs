@@ -82,7 +82,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
         #region Private Methods
         private void buttonZapisz_Click(object sender, RoutedEventArgs e)
         {
-            if (invoiceController.GoodsDo() == true)
+            if (invoiceController.InvoiceDo() == true)
             {
                 this.Close();
             }

@@ -85,7 +85,7 @@ namespace pl.com.lanvilia.merp.ui.view.payments
 
         private void buttonZapisz_Click(object sender, RoutedEventArgs e)
         {
-            if (invoiceController.GoodsDo()) Close();
+            if (invoiceController.InvoiceDo()) Close();
         }
 
         private void button5_Click(object sender, RoutedEventArgs e)

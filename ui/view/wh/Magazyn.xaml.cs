@@ -46,7 +46,7 @@ namespace pl.com.lanvilia.merp.ui.view.wh
         {
             // The action runs before Close, so the list that opened this window refreshes from its
             // Closed handler after the change.
-            this.warehouseController.GoodsDo();
+            this.warehouseController.WarehouseDo();
             Close();
         }
     }

@@ -111,10 +111,10 @@ namespace pl.com.lanvilia.merp.ui.view.wh
 
         private void buttonDelete_Click(object sender, RoutedEventArgs e)
         {
-            // Builds a new controller with DELETE and the selected warehouse id; its GoodsDo
+            // Builds a new controller with DELETE and the selected warehouse id; its WarehouseDo
             // performs the delete, then the grid reloads.
             this.warehouseController = new WarehouseController(restHelper, this.warehouseHelper, WindowTypes.DELETE, this.warehousesController.SelectedWarehouse.Id);
-            this.warehouseController.GoodsDo();
+            this.warehouseController.WarehouseDo();
             RefreshDataGrid();
         }
     }
